@@ -145,8 +145,8 @@ namespace CS_RFIDSampleCore
                         case 7:
                             // The only place that closes the reader connection before the program
                             // ends.
-                            rfidReader.Disconnect();
                             quit = false;
+                            rfidReader.Disconnect();
                             break;                       
                     }
                 }
@@ -512,7 +512,7 @@ namespace CS_RFIDSampleCore
                     catch (rfid.api.OperationFailureException exception)
                     {
                         Console.WriteLine("UpdateStatus failed " + exception.ToString());
-                        if (exception.Result == rfid.api.RFID_API3_FAILURE_CAUSE.OPERATION_WAS_ALREADY_CANCELLED) { break;  }
+                        if (exception.Result == rfid.api.RFIDResults.OPERATION_WAS_ALREADY_CANCELLED) { break;  }
                     }
                     catch (Exception exception)
                     {
@@ -693,15 +693,15 @@ namespace CS_RFIDSampleCore
                             Console.WriteLine("Enter GPOState 0 to disable,1 to enable");
                             // Input 0 turns the port off. Any other byte value turns it on.
                             if (Convert.ToByte(Console.ReadLine()) == 0)
-                                rfidReader.Config.GPO[portNumber].PortState = rfid.api.GPOs.GPO_PORT_STATE.GPO_PORT_STATE_FALSE;
+                                rfidReader.Config.GPO[portNumber].PortState = rfid.api.GPOs.GPO_PORT_STATE.FALSE;
                             else
-                                rfidReader.Config.GPO[portNumber].PortState = rfid.api.GPOs.GPO_PORT_STATE.GPO_PORT_STATE_TRUE;
+                                rfidReader.Config.GPO[portNumber].PortState = rfid.api.GPOs.GPO_PORT_STATE.TRUE;
                             Console.WriteLine("Set GPO Successfully");
                             break;
                         case 2:
                             Console.WriteLine("Enter portNumber");
                             portNumber = Convert.ToInt32(Console.ReadLine());
-                            if (rfidReader.Config.GPO[portNumber].PortState == rfid.api.GPOs.GPO_PORT_STATE.GPO_PORT_STATE_TRUE)
+                            if (rfidReader.Config.GPO[portNumber].PortState == rfid.api.GPOs.GPO_PORT_STATE.TRUE)
                                 Console.WriteLine("GPOEnable= TRUE");
                             else
                                 Console.WriteLine("GPOEnable= FALSE");
@@ -1057,7 +1057,7 @@ namespace CS_RFIDSampleCore
             }
             Console.WriteLine(" Enter Bit OffSet ");
             filter.BitOffset = Convert.ToUInt32(Console.ReadLine());
-            filter.FilterAction = rfid.api.FILTER_ACTION.FILTER_ACTION_ACTION_0;
+            filter.FilterAction = rfid.api.FILTER_ACTION.FILTER_ACTION_DEFAULT;
             Console.WriteLine("Enter stateUnawareAction");
             Console.WriteLine("0 for STATE_UNAWARE_ACTION_SELECT_NOT_UNSELECT ");
             Console.WriteLine("1 for STATE_UNAWARE_ACTION_SELECT ");
@@ -1068,7 +1068,7 @@ namespace CS_RFIDSampleCore
             Int16 stateRes = Convert.ToInt16(Console.ReadLine());
             // This assignment replaces the ACTION_0 set above, so every prefilter added here goes
             // out with ACTION_2 and the StateUnawareAction chosen below.
-            filter.FilterAction = rfid.api.FILTER_ACTION.FILTER_ACTION_ACTION_2;
+            filter.FilterAction = rfid.api.FILTER_ACTION.FILTER_ACTION_STATE_UNAWARE;
             if (stateRes == 0)            
                 filter.StateUnawareAction.Action = rfid.api.STATE_UNAWARE_ACTION.STATE_UNAWARE_ACTION_SELECT_NOT_UNSELECT;
             if (stateRes == 1)
@@ -1332,7 +1332,7 @@ namespace CS_RFIDSampleCore
                     string sValue = input2.Substring(i * 2, 2);
                     AccessFilter.TagPatternA.TagMask[i] = Convert.ToByte(sValue, 16);
                 }
-                AccessFilter.MatchPattern = rfid.api.MATCH_PATTERN.MATCH_PATTERN_A;
+                AccessFilter.MatchPattern = rfid.api.MATCH_PATTERN.A;
                 Console.WriteLine("Access Filter Set");
                 return true;
             }
@@ -1866,16 +1866,16 @@ namespace CS_RFIDSampleCore
 				switch (value)
 				{
 					case 115200:
-						baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_115200;
+						baud = rfid.api.SUPPORTED_BAUDRATE._115200;
 						break;
 					case 230400:
-						baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_230400;
+						baud = rfid.api.SUPPORTED_BAUDRATE._230400;
 						break;
 					case 460800:
-						baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_460800;
+						baud = rfid.api.SUPPORTED_BAUDRATE._460800;
 						break;
 					case 921600:
-						baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_921600;
+						baud = rfid.api.SUPPORTED_BAUDRATE._921600;
 						break;
 				}
 				sampleObj.baudrate = baud;				
@@ -1889,6 +1889,7 @@ namespace CS_RFIDSampleCore
 		else if(args.Length==1)
 		{
 			sampleObj.comport=args[0].ToString();						
+			sampleObj.baudrate = rfid.api.SUPPORTED_BAUDRATE.BAUD_DEFAULT;
 		}
 		else if(args.Length==2)
 		{
@@ -1900,16 +1901,16 @@ namespace CS_RFIDSampleCore
 			switch (value)
 			{
 				case 115200:
-					baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_115200;
+					baud = rfid.api.SUPPORTED_BAUDRATE._115200;
 					break;
 				case 230400:
-					baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_230400;
+					baud = rfid.api.SUPPORTED_BAUDRATE._230400;
 					break;
 				case 460800:
-					baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_460800;
+					baud = rfid.api.SUPPORTED_BAUDRATE._460800;
 					break;
 				case 921600:
-					baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_921600;
+					baud = rfid.api.SUPPORTED_BAUDRATE._921600;
 					break;
 			}
 			sampleObj.baudrate = baud;

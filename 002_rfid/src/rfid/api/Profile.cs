@@ -1,5 +1,4 @@
 using System;
-using rfid.dll;
 
 namespace rfid.api
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
-using rfid.networkutil;
 using System.Net;
 using System.Net.Security;
 

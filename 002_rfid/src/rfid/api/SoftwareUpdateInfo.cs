@@ -1,5 +1,3 @@
-using rfid.dll;
-
 namespace rfid.api
 {
     /// <summary>	

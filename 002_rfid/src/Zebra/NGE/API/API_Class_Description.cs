@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using rfid.api;
 
 #region SensorAcc Class Data Description
 namespace Zebra.NGE.API

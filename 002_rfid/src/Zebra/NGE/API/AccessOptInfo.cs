@@ -1,3 +1,5 @@
+using rfid.api;
+
 namespace Zebra.NGE.API
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using log4net.Core;
-using Zebra.NGE.API.Properties;
 
 namespace Zebra.NGE.API
 {

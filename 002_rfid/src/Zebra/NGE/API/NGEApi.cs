@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
+using rfid.api;
 
 namespace Zebra.NGE.API
 {

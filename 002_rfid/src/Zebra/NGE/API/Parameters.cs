@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using rfid.api;
 
 namespace Zebra.NGE.API
 {

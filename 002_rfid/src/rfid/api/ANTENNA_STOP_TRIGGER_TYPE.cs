@@ -1,0 +1,6 @@
+namespace rfid.api
+{
+    public enum ANTENNA_STOP_TRIGGER_TYPE
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace rfid.api
+{
+    public enum BATTERY_STATUS
+    {
+    }
+}

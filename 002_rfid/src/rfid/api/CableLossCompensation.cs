@@ -1,0 +1,7 @@
+namespace rfid.api
+{
+    public class CableLossCompensation
+    {
+        public ushort AntennaID { get; set; }
+    }
+}

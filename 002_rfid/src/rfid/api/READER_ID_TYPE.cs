@@ -1,0 +1,6 @@
+namespace rfid.api
+{
+    public enum READER_ID_TYPE
+    {
+    }
+}

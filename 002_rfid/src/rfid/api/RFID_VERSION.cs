@@ -1,0 +1,6 @@
+namespace rfid.api
+{
+    internal enum RFID_VERSION
+    {
+    }
+}

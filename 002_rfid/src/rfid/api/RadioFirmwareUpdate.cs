@@ -1,0 +1,13 @@
+using System;
+
+namespace rfid.api
+{
+    /// <summary>
+    /// ReaderManagement part; Login gives it the management handle and the backend.
+    /// </summary>
+    public class RadioFirmwareUpdate
+    {
+        internal IntPtr m_hReaderManagementHandle;
+        internal RfidApi4Abstract m_rfidApi4Abstract;
+    }
+}

@@ -1,0 +1,6 @@
+namespace rfid.api
+{
+    public class ReaderStatistics
+    {
+    }
+}
