@@ -19,11 +19,11 @@ namespace rfid.api
         private static readonly Dictionary<string, NGEApi> s_Modules = new Dictionary<string, NGEApi>();
 
         /// <summary>
-        /// GPIO counts: the byte-wide GPIO masks carry two trigger pins (GPIOStart has two hold
-        /// times) and two output pins.
+        /// GPIO counts: the byte-wide GPIO masks carry eight pins, bits 0-3 the outputs (GPO 1-4)
+        /// and bits 4-7 the inputs (GPI 1-4).
         /// </summary>
-        internal const int NumGPIPorts = 2;
-        internal const int NumGPOPorts = 2;
+        internal const int NumGPIPorts = 4;
+        internal const int NumGPOPorts = 4;
 
         /// <summary>
         /// Transmit power levels in hundredths of dBm, 10.00 to 30.00 dBm in 0.1 dB steps (the
