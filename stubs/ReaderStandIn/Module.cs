@@ -36,6 +36,7 @@ namespace ReaderStandIn
             this.output = output;
             inventory = new Inventory(this, output);
             SetDefaults();
+            SetNvmDefaults();
             SetTags();
         }
 
@@ -113,8 +114,10 @@ namespace ReaderStandIn
             Ram[NGEConstants.NGE_PARAM_GPIO_DIRECTION] = new byte[] { 0x0F };
             Ram[NGEConstants.NGE_PARAM_GPIO_START] = new byte[] { 0, 0, 0, 0, 0 };
             gpioOut = 0x00;
-            gpioIn = 0x00;
+        }
 
+        private void SetNvmDefaults()
+        {
             // NVM: region (FCC), antenna threshold, RX gain, user word, boot count, serial number.
             Nvm[NGEConstants.NGE_PARAM_REGULATOR_REGION] = new byte[] { 0, 1 };
             Nvm[0x0408] = new byte[] { 0, 0x64 };
@@ -192,7 +195,7 @@ namespace ReaderStandIn
                     inventory.Start();
                     break;
                 case 0x08D5:
-                    // Reboot: the run ends and RAM returns to its start values.
+                    // Reboot: the run ends and RAM returns to its start values; NVM is kept.
                     output.Send(Frames.Ack(type, StatusOk));
                     inventory.Stop();
                     lock (Sync)
@@ -362,14 +365,18 @@ namespace ReaderStandIn
             }
         }
 
+        private const int RsmWriteMs = 300;
+
         /// <summary>
         /// An RSM record of the firmware load: 02 L record CK(2), where CK is the two's
         /// complement of the byte sum of L and the record. The answer is the 10-byte status frame
         /// 02 07 len(2) 64 00 (flash opcode | 0x80) flashStatus CK(2); flashStatus is 0 for a
-        /// record whose checksum holds and that carries the five header bytes, 1 otherwise.
+        /// record whose checksum holds and that carries the five header bytes, 1 otherwise. Writing
+        /// a record to flash takes RsmWriteMs before the answer.
         /// </summary>
         public void HandleRsm(byte[] frame)
         {
+            System.Threading.Thread.Sleep(RsmWriteMs);
             int length = frame[1];
             ushort sum = 0;
             for (int i = 1; i < frame.Length - 2; i++)

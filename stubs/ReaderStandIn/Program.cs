@@ -12,6 +12,7 @@ namespace ReaderStandIn
     internal static class Program
     {
         private static string linkPath;
+        private static PosixSignalRegistration[] signals;
 
         private static int Main(string[] args)
         {
@@ -35,8 +36,11 @@ namespace ReaderStandIn
             }
 
             AppDomain.CurrentDomain.ProcessExit += (s, e) => RemoveLink();
-            PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => RemoveLink());
-            PosixSignalRegistration.Create(PosixSignal.SIGINT, c => RemoveLink());
+            signals = new[]
+            {
+                PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => RemoveLink()),
+                PosixSignalRegistration.Create(PosixSignal.SIGINT, c => RemoveLink())
+            };
 
             var output = new Output(pty);
             var module = new Module(output);

@@ -424,7 +424,7 @@ namespace rfid.api
             bool hopping;
             GetRegionFigures((NGE_REGUALTORY_CODE)region.regionIdx, out countryCode, out standard, out hopping);
             readerCapabilities.m_nCountryCode = countryCode;
-            readerCapabilities.m_eCommunicationStandard = (COMMUNICATION_STANDARD)standard;
+            readerCapabilities.m_eCommunicationStandard = standard;
             readerCapabilities.m_bIsHoppingEnabled = hopping;
             return RFIDResults.RFID_API_SUCCESS;
         }

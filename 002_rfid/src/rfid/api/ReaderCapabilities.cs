@@ -68,7 +68,7 @@ namespace rfid.api
         internal int	m_nMaxNumOperationsInAccessSequence;
 		internal int m_nMaxNumPreFilters;		
 		internal int m_nCountryCode;
-		internal COMMUNICATION_STANDARD m_eCommunicationStandard;
+		internal CommunicationsStandardCode m_eCommunicationStandard;
 		internal Int32[] m_TransmitPowerLevelValues;
 		internal bool m_bIsHoppingEnabled;
 		internal Int32[] m_FixedFreqValues;
@@ -383,7 +383,7 @@ namespace rfid.api
 		/// <summary>
 		/// Communication standard of the Reader
 		/// </summary>
-		public COMMUNICATION_STANDARD CommunicationStandard
+		public CommunicationsStandardCode CommunicationStandard
 		{
 			get { return m_eCommunicationStandard; }
 		}

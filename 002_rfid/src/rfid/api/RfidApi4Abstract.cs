@@ -162,5 +162,10 @@ namespace rfid.api
         internal virtual RFIDResults SetFrequencySetting(IntPtr hReaderManagementHandle, byte enableHopping, int[] channelIndexList) { return Unsupported; }
         internal virtual List<string> GetChannelsStatus() { return null; }
         #endregion
+
+        #region Software update
+        internal virtual RFIDResults UpdateSoftware(IntPtr hReaderManagementHandle, SoftwareUpdateInfo softwareUpdateInfo) { return Unsupported; }
+        internal virtual RFIDResults GetUpdateStatus(IntPtr hReaderManagementHandle, ref UpdateStatus updateStatus) { return Unsupported; }
+        #endregion
     }
 }

@@ -12,22 +12,31 @@ namespace rfid.api
         internal RfidApi4Abstract m_rfidApi4Abstract;
 
         /// <summary>
-        /// No backend member carries a software update yet, so the update answers unsupported.
+        /// Starts the update on the backend; UpdateStatus follows its progress.
         /// </summary>
         public void Update(SoftwareUpdateInfo softwareUpdateInfo)
         {
-            ProcessErrorCode.ThrowException(m_hReaderManagementHandle, "Update", RFIDResults.RFID_API_UNSUPPORTED, false, m_rfidApi4Abstract);
+            RFIDResults result = m_rfidApi4Abstract.UpdateSoftware(m_hReaderManagementHandle, softwareUpdateInfo);
+            if (RFIDResults.RFID_API_SUCCESS != result)
+            {
+                ProcessErrorCode.ThrowException(m_hReaderManagementHandle, "Update", result, true, m_rfidApi4Abstract);
+            }
         }
 
         /// <summary>
-        /// Progress of the update started by Update; unsupported like Update.
+        /// Progress of the update started by Update.
         /// </summary>
         public UpdateStatus UpdateStatus
         {
             get
             {
-                ProcessErrorCode.ThrowException(m_hReaderManagementHandle, "UpdateStatus", RFIDResults.RFID_API_UNSUPPORTED, false, m_rfidApi4Abstract);
-                return null;
+                UpdateStatus updateStatus = new UpdateStatus();
+                RFIDResults result = m_rfidApi4Abstract.GetUpdateStatus(m_hReaderManagementHandle, ref updateStatus);
+                if (RFIDResults.RFID_API_SUCCESS != result)
+                {
+                    ProcessErrorCode.ThrowException(m_hReaderManagementHandle, "UpdateStatus", result, true, m_rfidApi4Abstract);
+                }
+                return updateStatus;
             }
         }
     }

@@ -1,6 +1,0 @@
-namespace rfid.api
-{
-    public enum COMMUNICATION_STANDARD
-    {
-    }
-}
