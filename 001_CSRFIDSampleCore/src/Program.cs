@@ -1066,8 +1066,8 @@ namespace CS_RFIDSampleCore
             Console.WriteLine("4 for STATE_UNAWARE_ACTION_UNSELECT_NOT_SELECT ");
             Console.WriteLine("5 for STATE_UNAWARE_ACTION_NOT_SELECT ");
             Int16 stateRes = Convert.ToInt16(Console.ReadLine());
-            // This assignment replaces the ACTION_0 set above, so every prefilter added here goes
-            // out with ACTION_2 and the StateUnawareAction chosen below.
+            // This assignment replaces the DEFAULT action set above, so every prefilter added here goes
+            // out with STATE_UNAWARE and the StateUnawareAction chosen below.
             filter.FilterAction = rfid.api.FILTER_ACTION.FILTER_ACTION_STATE_UNAWARE;
             if (stateRes == 0)            
                 filter.StateUnawareAction.Action = rfid.api.STATE_UNAWARE_ACTION.STATE_UNAWARE_ACTION_SELECT_NOT_UNSELECT;
