@@ -1,5 +1,8 @@
 using System.Diagnostics;
 
+// The module answers within a second; parallel runs on a small machine can make it miss that.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RfidTests;
 
 /// <summary>
