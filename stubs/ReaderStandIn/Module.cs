@@ -109,6 +109,8 @@ namespace ReaderStandIn
             Ram[NGEConstants.NGE_PARAM_OEM1_DUTY_CYCLE_PERCENTAGE] = new byte[] { 100 };
             Ram[NGEConstants.NGE_PARAM_DYNAMIC_POWER_OPTIMIZATION] = new byte[] { 0, 0, 0x01, 0x0E };
             Ram[NGEConstants.NGE_PARAM_DETECT_THRESH] = new byte[] { 0, 1, 0 };
+            // Fixed transmit frequency in kHz; 0 = none, the channel plan applies.
+            Ram[NGEConstants.NGE_PARAM_TX_FREQUENCY] = new byte[] { 0, 0, 0, 0 };
 
             // GPIO: 8 pins, bits 0-3 outputs (GPO 1-4), bits 4-7 inputs (GPI 1-4).
             Ram[NGEConstants.NGE_PARAM_GPIO_DIRECTION] = new byte[] { 0x0F };

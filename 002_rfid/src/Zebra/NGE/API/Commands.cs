@@ -342,8 +342,9 @@ namespace Zebra.NGE.API
 
         /// <summary>
         /// Both queues are cleared so packets from a previous run are not delivered after this
-        /// start. The start event is raised only when the transmit reports success. Exceptions are
-        /// rethrown as OperationFailureException with NGE_API_ERROR.
+        /// start. The start event is raised before the START is transmitted: its handler resets
+        /// the run counters, and the module's first reports can arrive before the transmit
+        /// returns. Exceptions are rethrown as OperationFailureException with NGE_API_ERROR.
         /// </summary>
         public void NGE_start()
         {
@@ -353,15 +354,12 @@ namespace Zebra.NGE.API
                 Rx.ClearSyncQueue();
                 Rx.ClearASyncQueue();
 
+                StatusEventArgs statusEventArgs = new StatusEventArgs(STATUS_EVENT_TYPE.INVENTORY_START_EVENT);
+                // The event sender is null rather than this instance.
+                StatusNotify?.Invoke(null, statusEventArgs);
+                _logger.Info("COMMANDS : INVENTORY_START_EVENT");
                 cmdRetVal = Tx.txStartCmd();
                 _logger.Info("NGE_start : transmitted.");
-                if (cmdRetVal == NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
-                {
-                    StatusEventArgs statusEventArgs = new StatusEventArgs(STATUS_EVENT_TYPE.INVENTORY_START_EVENT);
-                    // The event sender is null rather than this instance.
-                    StatusNotify?.Invoke(null, statusEventArgs);
-                    _logger.Info("COMMANDS : INVENTORY_START_EVENT");
-                }
             }catch(Exception ex){
                 _logger.Info("End - NGE_start : Failed to transmit NGE start:" + ex.Message);
                 throw new OperationFailureException("Failed to transmit NGE start:" + ex.Message, NGE_API_STATUS.NGE_API_ERROR);
@@ -1822,6 +1820,7 @@ namespace Zebra.NGE.API
                         break;
                     }
                 case NGEConstants.NGE_PARAM_TX_PWR:
+                case NGEConstants.NGE_PARAM_TX_FREQUENCY:
                 case 51201:
                 case 51202:
                 case 51203:
