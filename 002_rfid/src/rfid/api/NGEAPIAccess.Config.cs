@@ -261,9 +261,7 @@ namespace rfid.api
         /// </summary>
         private Olio GetOlio(ushort antennaIndex)
         {
-            Olio olio = new Olio();
-            Module.Params.Olio.Get(OlioOfAntenna(antennaIndex), olio);
-            return olio;
+            return GetOlio(Module, OlioOfAntenna(antennaIndex));
         }
 
         /// <summary>
