@@ -208,12 +208,12 @@ namespace ReaderStandIn
         /// <summary>
         /// Gen2 Select on one flag per tag (the target byte is not told apart): the flag starts
         /// deasserted, each select's action (0-7) asserts, deasserts, negates or keeps it for
-        /// matching and for non-matching tags. Query sel 2 takes the tags with the flag
-        /// deasserted, any other sel those with it asserted. Without selects every tag answers.
+        /// matching and for non-matching tags. Query sel 0 and 1 take every tag, 2 the tags with
+        /// the flag deasserted, 3 those with it asserted.
         /// </summary>
         public static bool Selected(Tag tag, List<byte[]> selects, int sel)
         {
-            if (selects.Count == 0)
+            if (sel < 2)
             {
                 return true;
             }

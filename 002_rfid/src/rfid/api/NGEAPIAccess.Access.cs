@@ -10,7 +10,7 @@ namespace rfid.api
     /// <summary>
     /// Tag access: read, write, lock and kill as the module's access operations, run on the olio
     /// of antenna 1 for one olio loop. A tag ID selects its tag with a select operation on the EPC
-    /// bank and the call waits for the result, taken from the module's tag queue (which it empties);
+    /// bank, the olio's Query taking the tags with SL asserted, and the call waits for the result, taken from the module's tag queue (which it empties);
     /// an access filter becomes the module's access criteria and the run ends by itself with the
     /// ACCESS_STOP event, its results left in the tag queue for GetReadTags.
     /// </summary>
@@ -111,6 +111,7 @@ namespace rfid.api
             m_AccessRun.Wait();
             ushort olioIndex;
             Olio saved = new Olio();
+            int savedQuerySel = -1;
             try
             {
                 ulong accessOpsBitMask = 1UL << AccessOpIndex;
@@ -141,6 +142,7 @@ namespace rfid.api
                     module.Params.SelectOPs.Set(EpcSelectIndex, NGEConstants.NGE_API_LINK_SELECTION_DEFAULT_ISO18K, SelectTargetSL, 0,
                         (byte)MEMORY_BANK.MEMORY_BANK_EPC, EpcBitPointer, (byte)(epc.Count * 8), 0, epc);
                     selectOpsBitMask = 1u << (int)EpcSelectIndex;
+                    savedQuerySel = SetQuerySel(module, saved.invParamIdx, QuerySelSLAsserted);
                 }
                 module.Params.Olio.Set(olioIndex, new Olio(1, saved.virtTxAnt, saved.virtRxAnt, saved.stopCondType, saved.stopCondValue,
                     saved.txPwr, selectOpsBitMask, saved.invParamIdx, accessOpsBitMask, saved.LPIdx));
@@ -162,7 +164,7 @@ namespace rfid.api
                 module.ExpectedAccessPackets = 0;
                 return Fail(ex);
             }
-            m_AccessRun = Task.Run(() => FinishAccessRun(module, olioIndex, saved));
+            m_AccessRun = Task.Run(() => FinishAccessRun(module, olioIndex, saved, savedQuerySel));
             if (!byTagID)
             {
                 return RFIDResults.RFID_API_SUCCESS;
@@ -206,9 +208,9 @@ namespace rfid.api
         /// <summary>
         /// Waits for the module's run summary (handled once the packet thread has cleared
         /// IsAccessOperation and ExpectedAccessPackets), stopping a run that takes too long, then
-        /// puts the olio back as it was.
+        /// puts the olio and, unless savedQuerySel is -1, its Query Sel back as they were.
         /// </summary>
-        private void FinishAccessRun(NGEApi module, ushort olioIndex, Olio saved)
+        private void FinishAccessRun(NGEApi module, ushort olioIndex, Olio saved, int savedQuerySel)
         {
             Stopwatch clock = Stopwatch.StartNew();
             bool stopSent = false;
@@ -224,6 +226,10 @@ namespace rfid.api
             try
             {
                 module.Params.Olio.Set(olioIndex, saved);
+                if (savedQuerySel >= 0)
+                {
+                    SetQuerySel(module, saved.invParamIdx, (byte)savedQuerySel);
+                }
             }
             catch (Exception ex)
             {

@@ -9,7 +9,8 @@ namespace rfid.api
     /// Inventory and pre-filters. A run is the module's START with the per-radio stop of the stop
     /// trigger; the module has no periodic start, so a periodic trigger starts each run from a
     /// timer until StopInventory. A pre-filter is one of the module's select operations, enabled
-    /// on the olios through their select bit masks.
+    /// on the olios through their select bit masks; while an olio holds one, its inventory
+    /// operation's Query takes the tags with SL asserted.
     /// </summary>
     internal partial class NGEAPIAccess
     {
@@ -18,10 +19,16 @@ namespace rfid.api
         /// action (indexed by STATE_UNAWARE_ACTION).
         /// </summary>
         private const byte SelectTargetSL = 4;
+        private const byte QuerySelSLAsserted = 3;
         private static readonly byte[] s_StateUnawareSelectActions = { 0, 1, 2, 5, 4, 6 };
 
         private readonly object m_PeriodicLock = new object();
         private Timer m_PeriodicTimer;
+
+        /// <summary>
+        /// Query Sel of each inventory operation (by index) before its olios took a pre-filter.
+        /// </summary>
+        private readonly Dictionary<ushort, byte> m_PreFilterQuerySels = new Dictionary<ushort, byte>();
 
         #region Inventory
         /// <summary>
@@ -192,6 +199,10 @@ namespace rfid.api
                     Olio olio = GetOlio(module, olioIndex);
                     olio.selectOpsBitMask |= 1u << index;
                     module.Params.Olio.Set(olioIndex, olio);
+                    if (!m_PreFilterQuerySels.ContainsKey(olio.invParamIdx))
+                    {
+                        m_PreFilterQuerySels[olio.invParamIdx] = SetQuerySel(module, olio.invParamIdx, QuerySelSLAsserted);
+                    }
                 }
                 preFilter.m_nFilterIndex = (uint)index + 1;
             }
@@ -203,7 +214,8 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// Clears the filter's select bit on every olio and disables that select operation; a
+        /// Clears the filter's select bit on every olio and disables that select operation; an
+        /// inventory operation that no olio with a pre-filter uses gets its Query Sel back. A
         /// filter that no olio uses (never added, already deleted, or null) answers
         /// RFID_FILTER_NO_FILTER.
         /// </summary>
@@ -220,6 +232,7 @@ namespace rfid.api
             }
             uint index = preFilter.FilterIndex - 1;
             bool found = false;
+            List<ushort> filtered = new List<ushort>();
             try
             {
                 foreach (ushort olioIndex in module.AntennaOlioMap)
@@ -231,6 +244,10 @@ namespace rfid.api
                         module.Params.Olio.Set(olioIndex, olio);
                         found = true;
                     }
+                    if (olio.selectOpsBitMask != 0)
+                    {
+                        filtered.Add(olio.invParamIdx);
+                    }
                 }
                 if (!found)
                 {
@@ -238,6 +255,14 @@ namespace rfid.api
                 }
                 // Any Enable other than a select variant sends the ID alone, which disables it.
                 module.Params.SelectOPs.Set(index, 0, 0, 0, 0, 0, 0, 0, null);
+                foreach (ushort invParamIdx in new List<ushort>(m_PreFilterQuerySels.Keys))
+                {
+                    if (!filtered.Contains(invParamIdx))
+                    {
+                        SetQuerySel(module, invParamIdx, m_PreFilterQuerySels[invParamIdx]);
+                        m_PreFilterQuerySels.Remove(invParamIdx);
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -245,6 +270,19 @@ namespace rfid.api
             }
             preFilter.m_nFilterIndex = 0;
             return RFIDResults.RFID_API_SUCCESS;
+        }
+
+        /// <summary>
+        /// Sets the Query Sel of an inventory operation and returns the one it had.
+        /// </summary>
+        private static byte SetQuerySel(NGEApi module, ushort invParamIdx, byte sel)
+        {
+            InventoryOperation inventory = new InventoryOperation();
+            module.Params.InventoryOperation.Get(invParamIdx, inventory);
+            byte previous = inventory.configInfo.sel;
+            inventory.configInfo.sel = sel;
+            module.Params.InventoryOperation.Set(invParamIdx, inventory);
+            return previous;
         }
 
         private static Olio GetOlio(NGEApi module, ushort olioIndex)
