@@ -31,12 +31,13 @@ public class ConfigTests
     }
 
     [Fact]
-    public void Gpi_ShowsTheInputPinsEnabledFlagAndLevel()
+    public void Gpi_ADrivenInputIsSignalled_AndShowsItsLevel()
     {
         using var run = new ProgramRun();
-        var output = run.Menu("2", "3", "1", "6", "7");
+        var output = run.Menu("2", "sleep:4000", "standin:gpi 1 1", "sleep:1000", "3", "1", "6", "7");
+        Assert.Contains("SIGNALLED: GPI_EVENT", output);
         Assert.Contains("GPIEnable= TRUE", output);
-        Assert.Contains("portstate=GPI_PORT_STATE_LOW", output);
+        Assert.Contains("portstate=GPI_PORT_STATE_HIGH", output);
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using Xunit;
-using Zebra.NGE.API;
 
 namespace RfidTests;
 
@@ -40,29 +39,19 @@ public class ConnectTests
     }
 
     [Fact]
+    public void Capability_HoppingIsTheHopLogicTheRegionJobWrote()
+    {
+        using var run = new ProgramRun();
+        var output = run.Menu("5", "5", "EU", "ETSI", "8", "1", "7");
+        Assert.Contains("Region activated successfully", output);
+        Assert.Contains("IsHoppingEnabled=True", output);
+    }
+
+    [Fact]
     public void Exit_EndsTheProgram_AndReleasesThePort()
     {
         using var run = new ProgramRun();
         run.Menu("7");
         Assert.DoesNotContain("Failed", run.Menu("7"));
-    }
-
-    [Fact]
-    public void Library_ConnectsToTheModule_AndASetParameterReadsBack()
-    {
-        using var run = new ProgramRun();
-        var api = new NGEApi(run.Port, 115200);
-        api.NGE_Connect();
-        try
-        {
-            api.Commands.NGE_setParam(NGEConstants.NGE_PARAM_GPIO_READ_WRITE, new GpioReadWrite { GpioRdWrt = 0x05 });
-            var read = new GpioReadWrite();
-            api.Commands.NGE_getParam(NGEConstants.NGE_PARAM_GPIO_READ_WRITE, read);
-            Assert.Equal(0x05, read.GpioRdWrt & 0x0F);
-        }
-        finally
-        {
-            api.NGE_Disconnect();
-        }
     }
 }

@@ -28,12 +28,12 @@ public sealed class ProgramRun : IDisposable
     }
 
     /// <summary>Starts the program with the given arguments, types the lines, returns all it printed.</summary>
-    public string Run(string args, params string[] lines) => RunProgram(args, lines);
+    public string Run(string args, params string[] lines) => RunProgram(args, lines, standIn: standIn);
 
     /// <summary>Runs the program on this stand-in's port at 115200 baud.</summary>
-    public string Menu(params string[] lines) => RunProgram(Port + " 115200", lines);
+    public string Menu(params string[] lines) => RunProgram(Port + " 115200", lines, standIn: standIn);
 
-    public static string RunProgram(string args, string[] lines, int timeoutSeconds = 90)
+    public static string RunProgram(string args, string[] lines, int timeoutSeconds = 90, Process standIn = null)
     {
         using var p = Start("CS_RFIDSampleCore.dll", args);
         var output = p.StandardOutput.ReadToEndAsync();
@@ -42,6 +42,8 @@ public sealed class ProgramRun : IDisposable
         {
             // "sleep:N" waits N milliseconds before the next line is typed.
             if (line.StartsWith("sleep:")) Thread.Sleep(int.Parse(line[6..]));
+            // "standin:X" types X on the stand-in's console, e.g. "standin:gpi 1 1".
+            else if (line.StartsWith("standin:")) standIn.StandardInput.WriteLine(line[8..]);
             else p.StandardInput.WriteLine(line);
         }
         p.StandardInput.Close();

@@ -384,8 +384,8 @@ namespace rfid.api
 
         #region Capabilities
         /// <summary>
-        /// Firmware version, model name and antenna count come from the module; the rest are this
-        /// backend's figures, the region ones for the module's active region.
+        /// Firmware version, model name, antenna count and hopping come from the module; the rest
+        /// are this backend's figures, the region ones for the module's active region.
         /// </summary>
         internal override RFIDResults GetReaderCaps(IntPtr hReaderHandle, ReaderCapabilities readerCapabilities)
         {
@@ -397,12 +397,14 @@ namespace rfid.api
             ReleaseVersion releaseVersion = new ReleaseVersion();
             PixieModelInfo modelInfo = new PixieModelInfo();
             RegulatorRegion region = new RegulatorRegion();
+            HopLogic hopLogic = new HopLogic();
             try
             {
                 module.Commands.NGE_getParam(NGEConstants.NGE_PARAM_FW_VERSION, releaseVersion);
                 module.Commands.NGE_getParam(NGEConstants.NGE_PARAM_PIXIE_MODEL_NAME, modelInfo);
                 module.Commands.NGE_getParam(NGEConstants.NGE_PARAM_NUMBER_OF_ANTENNAS, modelInfo);
                 module.Commands.NGE_getNVMParam(NGEConstants.NGE_PARAM_REGULATOR_REGION, region);
+                module.Commands.NGE_getParam(NGEConstants.NGE_PARAM_REGULATOR_HOPLOGIC, hopLogic);
             }
             catch (Exception ex)
             {
@@ -421,11 +423,10 @@ namespace rfid.api
             readerCapabilities.m_TransmitPowerLevelValues = TransmitPowerLevelValues;
             int countryCode;
             CommunicationsStandardCode standard;
-            bool hopping;
-            GetRegionFigures((NGE_REGUALTORY_CODE)region.regionIdx, out countryCode, out standard, out hopping);
+            GetRegionFigures((NGE_REGUALTORY_CODE)region.regionIdx, out countryCode, out standard);
             readerCapabilities.m_nCountryCode = countryCode;
             readerCapabilities.m_eCommunicationStandard = standard;
-            readerCapabilities.m_bIsHoppingEnabled = hopping;
+            readerCapabilities.m_bIsHoppingEnabled = hopLogic.Hoplogic != 0;
             return RFIDResults.RFID_API_SUCCESS;
         }
 
@@ -444,21 +445,19 @@ namespace rfid.api
         };
 
         /// <summary>
-        /// Country code, standard and hopping of a region: the country part of its name gives the
-        /// country code (0 for the EU regions), its rule set the standard; FCC rules hop, ETSI
-        /// rules use fixed channels.
+        /// Country code and standard of a region: the country part of its name gives the country
+        /// code (0 for the EU regions), its rule set (FCC or else ETSI) the standard.
         /// </summary>
-        internal static void GetRegionFigures(NGE_REGUALTORY_CODE region, out int countryCode, out CommunicationsStandardCode standard, out bool hopping)
+        internal static void GetRegionFigures(NGE_REGUALTORY_CODE region, out int countryCode, out CommunicationsStandardCode standard)
         {
             string name = region.ToString();
             string country = name.StartsWith("FCC_") ? "USA" : name.Split('_')[0];
             s_CountryCodes.TryGetValue(country, out countryCode);
-            hopping = name.Contains("FCC");
             if (region == NGE_REGUALTORY_CODE.NO_REGULATORY_SET || region == NGE_REGUALTORY_CODE.MAX_NGE_REGUALTORY_CODE)
             {
                 standard = CommunicationsStandardCode.CommunicationsStandard_Unspecified;
             }
-            else if (hopping)
+            else if (name.Contains("FCC"))
             {
                 standard = CommunicationsStandardCode.CommunicationsStandard_US_FCC_Part_15;
             }
