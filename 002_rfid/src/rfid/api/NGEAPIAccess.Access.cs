@@ -10,9 +10,10 @@ namespace rfid.api
     /// <summary>
     /// Tag access: read, write, lock and kill as the module's access operations, run on the olio
     /// of antenna 1 for one olio loop. A tag ID selects its tag with a select operation on the EPC
-    /// bank, the olio's Query taking the tags with SL asserted, and the call waits for the result, taken from the module's tag queue (which it empties);
-    /// an access filter becomes the module's access criteria and the run ends by itself with the
-    /// ACCESS_STOP event, its results left in the tag queue for GetReadTags.
+    /// bank, the olio's Query taking the tags with SL asserted, and the call waits for the result,
+    /// taken from the module's tag queue (which it empties); an access filter becomes the module's
+    /// access criteria and the run ends by itself with the ACCESS_STOP event, its results left in
+    /// the tag queue for GetReadTags.
     /// </summary>
     internal partial class NGEAPIAccess
     {
