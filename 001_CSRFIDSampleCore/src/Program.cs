@@ -488,9 +488,8 @@ namespace CS_RFIDSampleCore
                 rm.SoftwareUpdate.Update(updateinfo);
                 UInt32 per = 0;
                 // Polls every 500 ms until the reported Percentage reaches 100. A failed poll is
-                // printed and the loop keeps going. The loop ends early only when the update
-                // reports OPERATION_WAS_ALREADY_CANCELLED, so if Percentage never reaches 100 and
-                // that cause never comes, it does not end.
+                // printed; the loop ends early when the update reports
+                // OPERATION_WAS_ALREADY_CANCELLED or the poll fails with any other error.
                 while (per < 100)
                 {
                     try
@@ -504,10 +503,12 @@ namespace CS_RFIDSampleCore
                     catch (System.InvalidOperationException exception)
                     {
                         Console.WriteLine("UpdateStatus failed " + exception.ToString());
+                        break;
                     }
                     catch (rfid.api.InvalidUsageException exception)
                     {
                         Console.WriteLine("UpdateStatus failed " + exception.ToString());
+                        break;
                     }
                     catch (rfid.api.OperationFailureException exception)
                     {
@@ -518,6 +519,7 @@ namespace CS_RFIDSampleCore
                     {
                         Console.WriteLine("UpdateStatus failed " + exception.ToString());
                         Console.WriteLine("UpdateStatus");
+                        break;
                     }
                 }
             }
@@ -1029,10 +1031,10 @@ namespace CS_RFIDSampleCore
                 filter.MemoryBank = rfid.api.MEMORY_BANK.MEMORY_BANK_USER;
             Console.WriteLine(" Enter TagPattern Count in Bits ");
             filter.TagPatternBitCount = Convert.ToUInt32(Console.ReadLine());
-            // Integer division drops partial bytes. 12 bits gives 1 byte, so only full bytes of
-            // the pattern are taken. Below 8 bits the result is 0 and the filter is rejected.
-            UInt32 tagPatternByteSize = filter.TagPatternBitCount / 8;
-            if (tagPatternByteSize < 1)
+            // Rounds the bit count up to whole bytes, as the access filter does: 12 bits gives 2
+            // bytes. Below 8 bits the filter is rejected.
+            UInt32 tagPatternByteSize = (filter.TagPatternBitCount + 7) / 8;
+            if (filter.TagPatternBitCount < 8)
             {
                 Console.WriteLine("Tag Pattern BitCount should be minimum 8 bits!");
                 return;
@@ -1175,10 +1177,7 @@ namespace CS_RFIDSampleCore
             Console.WriteLine("Enter data to be written ");
             string WriteData=Console.ReadLine();
             byte[] data = null;
-            // Sized at one byte per two hex characters, but ConvertStringToByteArray only fills
-            // whole 4-character groups. For a 6-character entry the third byte stays 0 and is
-            // still sent, because WriteDataLength below takes the array length, not the count of
-            // converted bytes.
+            // Sized at one byte per two hex characters, which ConvertStringToByteArray fills.
             data = new byte[WriteData.Length / 2];
             ConvertStringToByteArray(WriteData, ref data);
             writeParam.WriteData = data;
@@ -1770,17 +1769,14 @@ namespace CS_RFIDSampleCore
         #endregion 
         #region Pvt_ConvertStringToByteArray
         /// <summary>
-        /// Packs hex text into bytes four characters at a time, so only whole 4-character groups
-        /// are converted. Example: "12AB34" has length 6, 6/4 = 1, so only 0x12 and 0xAB are
-        /// written and "34" is ignored. The caller sizes the array to Length/2, so any trailing
-        /// 2-character pair stays 0.
+        /// Packs hex text into bytes two characters at a time. Example: "12AB34" gives 0x12, 0xAB
+        /// and 0x34. The caller sizes the array to Length/2, so an odd last character is ignored.
         /// </summary>
         private void ConvertStringToByteArray(string sourceString, ref byte[] sourceArray)
         {
-            for (int index = 0; index < (sourceString.Length / 4); index++)
+            for (int index = 0; index < (sourceString.Length / 2); index++)
             {
-                sourceArray[2 * index] = System.Convert.ToByte((sourceString.Substring(index * 4, 2)), 16);
-                sourceArray[(2 * index) + 1] = System.Convert.ToByte((sourceString.Substring((index * 4) + 2, 2)), 16);                                
+                sourceArray[index] = System.Convert.ToByte((sourceString.Substring(index * 2, 2)), 16);
             }
         }
         #endregion        
