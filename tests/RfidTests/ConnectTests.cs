@@ -54,4 +54,25 @@ public class ConnectTests
         run.Menu("7");
         Assert.DoesNotContain("Failed", run.Menu("7"));
     }
+
+    [Fact]
+    public void LibraryConnectsAgainOnTheSameInstance_AndAStartIsSignalled()
+    {
+        using var run = new ProgramRun();
+        var api = new Zebra.NGE.API.NGEApi(run.Port, 115200);
+        api.NGE_Connect();
+        api.NGE_Disconnect();
+        api.NGE_Connect();
+        try
+        {
+            api.IsInventoryOperation = true;
+            api.Commands.NGE_start();
+            Assert.Equal(Zebra.NGE.API.NGE_EVENT_TYPE.INVENTORY_START_EVENT, api.GetNGEEvent());
+            api.Commands.NGE_stop();
+        }
+        finally
+        {
+            api.NGE_Disconnect();
+        }
+    }
 }

@@ -76,7 +76,7 @@ namespace Zebra.NGE.API
                         {
                             formatPacketWorker.SyncPacketQ.TryDequeue(out retval);
                         }
-                        if (IsTimerExpired(startTime))
+                        if (retval == null && IsTimerExpired(startTime))
                             return null;
                     }
                 }

@@ -149,7 +149,6 @@ namespace Zebra.NGE.API
                 payloadLength = payload.Count;
             }
             int retVal = 0;
-            var i = 0;
             var writeArray = new List<byte>(); ;
             // The AA AB start bytes are what the receive parser looks for at the start of a frame.
             writeArray.Add(0xAA);
@@ -172,7 +171,7 @@ namespace Zebra.NGE.API
             writeArray.Add((byte)(crcVal & 0xFF));
             _Binarylogger.LogForTXRawStart();
             _Binarylogger.LogBinaryPacket(writeArray.ToArray());
-            Connection.Write(writeArray.ToArray(), 0, i);
+            Connection.Write(writeArray.ToArray(), 0, writeArray.Count);
             return (NGE_API_STATUS)retVal;
         }
         public NGE_API_STATUS txRebootCmd()

@@ -272,6 +272,13 @@ namespace Zebra.NGE.API
                                 qPacket.type = (ushort)((newBuffer[ctr++] << 8) | newBuffer[ctr++]);
                                 packetBytes.Add(newBuffer[ctr]); packetBytes.Add(newBuffer[ctr + 1]);
                                 qPacket.length = (ushort)((newBuffer[ctr++] << 8) | newBuffer[ctr++]);
+                                if (qPacket.length > 4096)
+                                {
+                                    qPacket.error = (ushort)NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG;
+                                    _Binarylogger.LogBinaryPacket("ERROR: NGE_API_PACKET_LENGTH_TOO_LONG");
+                                    _logger.Error("NGE_API_PACKET_LENGTH_TOO_LONG :" + NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG.ToString());
+                                    continue;
+                                }
                                 #region Breaking read on insufficient bytes to form another packet
                                 if (newBuffer.Length < (ctr + qPacket.length + 2))
                                 {
@@ -285,13 +292,6 @@ namespace Zebra.NGE.API
                                     break;
                                 }
                                 #endregion
-                                if (qPacket.length > 4096)
-                                {
-                                    qPacket.error = (ushort)NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG;
-                                    _Binarylogger.LogBinaryPacket("ERROR: NGE_API_PACKET_LENGTH_TOO_LONG");
-                                    _logger.Error("NGE_API_PACKET_LENGTH_TOO_LONG :" + NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG.ToString());
-                                    continue;
-                                }
                                 qPacket.payload = new byte[qPacket.length];
                                 int j = 0;
                                 for (; j < qPacket.length; j++)

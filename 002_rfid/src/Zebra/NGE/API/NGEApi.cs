@@ -159,12 +159,16 @@ namespace Zebra.NGE.API
                 {
                     List<NGE_packet_s> packetS = new List<NGE_packet_s>();
                     DateTime startTime = DateTime.Now;
-                    // This loop polls without sleeping until a sync packet arrives or
-                    // IsTimerExpired reports 500 ms.
+                    // This loop polls without sleeping until the reply and its ACK have arrived,
+                    // in one read or several, or IsTimerExpired reports 500 ms.
                     do
                     {
-                        packetS = rxPort.formatPacketWorker.ReturnSyncPackets();
-                        if (packetS != null && packetS.Count > 0)
+                        List<NGE_packet_s> read = rxPort.formatPacketWorker.ReturnSyncPackets();
+                        if (read != null)
+                        {
+                            packetS.AddRange(read);
+                        }
+                        if (packetS.Count > 1)
                         {
                             break;
                         }
@@ -234,7 +238,6 @@ namespace Zebra.NGE.API
             }
             finally
             {
-                retVal = NGE_API_STATUS.NGE_API_ERROR;
                 Connection.Disconnect();
             }
             return retVal;
@@ -846,7 +849,7 @@ namespace Zebra.NGE.API
                                 for (int i = 0; i < xpcBits; i++)
                                 {
                                     byte bitMask = (byte)(0x80 >> (i % 8));
-                                    if ((packet_s.payload[((i + 6) / 8)] & bitMask) == 0)
+                                    if ((packet_s.payload[6 + i / 8] & bitMask) == 0)
                                     {
                                         tagID += "0";
                                     }
@@ -1359,8 +1362,10 @@ namespace Zebra.NGE.API
                                                     td.MemoryBank = (MEMORY_BANK)SelectedMemoryBankAccessOperation;
                                                     isFailuerAccessPktQueueed = true;
                                                     FailureCount++;
-                                                    TagQueue.Enqueue(td);
+                                                    TagData tagData = GetTagDataForAccessOperation(td);
+                                                    TagQueue.Enqueue(tagData);
                                                     IsAccessOperationtagEnqueued = true;
+                                                    EventQueue.Enqueue(NGE_EVENT_TYPE.TAG_READ_EVENT);
                                                 }
                                             }
                                             else
@@ -1371,8 +1376,10 @@ namespace Zebra.NGE.API
                                                     td.MemoryBank = (MEMORY_BANK)SelectedMemoryBankAccessOperation;
                                                     numOfAccessPktReveiced = 0;
                                                     SuccessCount++;
-                                                    TagQueue.Enqueue(td);
+                                                    TagData tagData = GetTagDataForAccessOperation(td);
+                                                    TagQueue.Enqueue(tagData);
                                                     IsAccessOperationtagEnqueued = true;
+                                                    EventQueue.Enqueue(NGE_EVENT_TYPE.TAG_READ_EVENT);
                                                 }
                                             }
                                             break;
@@ -1897,7 +1904,11 @@ namespace Zebra.NGE.API
                                             }
                                             td.AccessOptErrorCode = packet_s.payload[1];
                                             td.MemoryBank = MEMORY_BANK.MEMORY_BANK_RESERVED;
-                                            FailureCount++;
+                                            if (QueueAccessTag == true)
+                                            {
+                                                FailureCount++;
+                                                QueueAccessTag = false;
+                                            }
                                         }
                                         else
                                         {
@@ -1935,7 +1946,11 @@ namespace Zebra.NGE.API
                                                 td.m_eOpStatus = ConvertRadioAccessStatusToAPIAccessStatus(radio_STATUS);
                                             }
                                             td.AccessOptErrorCode = packet_s.payload[1];
-                                            FailureCount++;
+                                            if (QueueAccessTag == true)
+                                            {
+                                                FailureCount++;
+                                                QueueAccessTag = false;
+                                            }
                                         }
                                         else
                                         {
@@ -1971,7 +1986,11 @@ namespace Zebra.NGE.API
                                             td.m_eOpStatus = ConvertRadioAccessStatusToAPIAccessStatus(radio_STATUS);
                                         }
                                         td.AccessOptErrorCode = packet_s.payload[1];
-                                        FailureCount++;
+                                        if (QueueAccessTag == true)
+                                        {
+                                            FailureCount++;
+                                            QueueAccessTag = false;
+                                        }
                                     }
                                     else
                                     {
@@ -1980,10 +1999,12 @@ namespace Zebra.NGE.API
                                             QueueAccessTag = false;
                                             SuccessCount++;
                                             _logger.Info("ACCESS_OP success---------------------------------------------------------------" + td.TagID);
-                                            td.MemoryBank = (MEMORY_BANK)AccessOptInfo[tagSeqId - 1].ReadStruct.membank;
+                                            td.MemoryBank = (MEMORY_BANK)AccessOptInfo[tagSeqId - 1].writeStruct.membank;
 
-                                            td.m_eOpCode = ACCESS_OPERATION_CODE.ACCESS_OPERATION_KILL;
+                                            td.m_eOpCode = ACCESS_OPERATION_CODE.ACCESS_OPERATION_WRITE;
                                             TagData tagData = GetTagDataForAccessOperation(td);
+                                            TagQueue.Enqueue(tagData);
+                                            EventQueue.Enqueue(NGE_EVENT_TYPE.TAG_READ_EVENT);
                                             IsAccessOperationtagEnqueued = true;
                                         }
                                     }
@@ -2505,7 +2526,7 @@ namespace Zebra.NGE.API
             // and the fields are nulled.
             RunProcessAsyncPacketsThread = false;
             System.Threading.Thread.Sleep(200);
-            EventQueue = null;
+            EventQueue.Clear();
             Tx = null;
             if (Rx != null)
             {

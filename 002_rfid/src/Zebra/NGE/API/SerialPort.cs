@@ -163,7 +163,7 @@ namespace Zebra.NGE.API
         {
             if (serialPort.IsOpen)
             {
-                serialPort.Write(data, 0, data.Length);
+                serialPort.Write(data, offset, datalength);
             }
         }
 

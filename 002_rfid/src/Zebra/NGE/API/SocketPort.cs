@@ -79,7 +79,7 @@ namespace Zebra.NGE.API
         {
             if (clientSocket.Connected)
             {
-                clientSocket.Send(data);
+                clientSocket.Send(data, offset, datalength, SocketFlags.None);
             }
         }
 
@@ -121,8 +121,8 @@ namespace Zebra.NGE.API
         }
 
         /// <summary>
-        /// Whatever the argument, it receives into a 4096-byte buffer. Bytes past those received
-        /// stay zero, and it returns null when nothing is available.
+        /// Whatever the argument, it receives up to 4096 bytes and returns only those received. It
+        /// returns null when nothing is available.
         /// </summary>
         public byte[] Read(int numOfBytesTORead)
         {
@@ -137,6 +137,7 @@ namespace Zebra.NGE.API
                     {
                         outdata = new byte[numOfBytesTORead];
                         int num = clientSocket.Receive(outdata, numOfBytesTORead, 0); // Retrieve data from the client over network stream
+                        Array.Resize(ref outdata, num);
                     }
                     if (clientSocket.ReceiveBufferSize <= 0)
                     {
