@@ -270,14 +270,7 @@ namespace rfid.api
             NGEApi module = Module;
             if (module != null)
             {
-                try
-                {
-                    eventType = module.GetNGEEvent();
-                }
-                catch (NullReferenceException)
-                {
-                    // the module dropped its queue while closing
-                }
+                eventType = module.GetNGEEvent();
             }
             if (eventType == NGE_EVENT_TYPE.NO_EVENT_SET)
             {
