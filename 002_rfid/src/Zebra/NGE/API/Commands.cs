@@ -196,17 +196,17 @@ namespace Zebra.NGE.API
             }
             finally
             {
-                // Runs on both success and failure so that radio-start packets are always switched
-                // back on.
+                // Runs on both success and failure so that the flag and the logging setting are
+                // always restored and radio-start packets are always switched back on.
+                isTemperatureCall = false;
+                _logger.IsLoggingEnabled = islog;
+
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 1;
                 packetTypeEnable.packetRespType = NGEConstants.NGE_PKT_PER_RADIO_START;
                 ushort param = NGEConstants.NGE_PARAM_PACKET_TYPE;
                 NGE_setParam(param, packetTypeEnable);
             }
-            isTemperatureCall = false;
-
-            _logger.IsLoggingEnabled = islog;
         }
 
         /// <summary>
@@ -344,7 +344,8 @@ namespace Zebra.NGE.API
         /// Both queues are cleared so packets from a previous run are not delivered after this
         /// start. The start event is raised before the START is transmitted: its handler resets
         /// the run counters, and the module's first reports can arrive before the transmit
-        /// returns. Exceptions are rethrown as OperationFailureException with NGE_API_ERROR.
+        /// returns. Exceptions are rethrown as OperationFailureException with NGE_API_ERROR; a
+        /// failed transmit throws one with its status.
         /// </summary>
         public void NGE_start()
         {
@@ -363,6 +364,10 @@ namespace Zebra.NGE.API
             }catch(Exception ex){
                 _logger.Info("End - NGE_start : Failed to transmit NGE start:" + ex.Message);
                 throw new OperationFailureException("Failed to transmit NGE start:" + ex.Message, NGE_API_STATUS.NGE_API_ERROR);
+            }
+            if (cmdRetVal != NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
+            {
+                throw new OperationFailureException("Failed to transmit NGE start.", cmdRetVal);
             }
             _logger.Info("End - NGE_start");
         }
@@ -565,6 +570,7 @@ namespace Zebra.NGE.API
             NGE_API_STATUS ackRetVal = NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
             _logger.Info("Begin - NGE_getNVMParam : paramID " , paramID);
 
+            Rx.ClearSyncQueue();
             retVal = Tx.txGetNVMCmd(paramID);
             _logger.Info("NGE_getNVMParam : after txGetNVMCmd : retVal " , retVal);
 
@@ -767,7 +773,7 @@ namespace Zebra.NGE.API
                 case NGEConstants.NGE_PARAM_HARDWARE_VERSION:
                 case 1034:
                 case 1035:
-                    paramValue = thisPacket.payload[index];
+                    ((ValueObject)paramValue).ByteValue = thisPacket.payload[index];
                     break;
                 case NGEConstants.NGE_PARAM_OEM_RESERVED0:
                 case NGEConstants.NGE_PARAM_OEM_RESERVED1:
@@ -787,7 +793,7 @@ namespace Zebra.NGE.API
                     break;
                 case 1032:
                 case 1033:
-                    paramValue = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                    ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_USER_NVM:
                     ((UserNVM)paramValue).value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
@@ -799,7 +805,7 @@ namespace Zebra.NGE.API
                 case 1281:
                 case 1282:
                 case 1283:
-                    paramValue = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                    ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_GPIO_DIRECTION:
                     ((GpioDir)paramValue).gpioDir = thisPacket.payload[index++];
@@ -1837,8 +1843,8 @@ namespace Zebra.NGE.API
                     break;
                 case NGEConstants.NGE_PARAM_REGULATOR_AUTORESCALAR:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
 
@@ -1856,8 +1862,8 @@ namespace Zebra.NGE.API
                     break;
                 case 8:
                     {
-                        ushort _paramValue = (ushort)paramValue;
-                        paramValue = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     }
                     break;
                 case NGEConstants.NGE_PARAM_REPORT_FILTER_LAST_REPORT:
@@ -1891,8 +1897,8 @@ namespace Zebra.NGE.API
 
                 case 57344:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
                 case NGEConstants.NGE_PARAM_DB_STATE:
@@ -1929,14 +1935,14 @@ namespace Zebra.NGE.API
                     break;
                 case NGEConstants.NGE_PARAM_CW_OFF_ON_AUTORESCALAR:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
                 case NGEConstants.NGE_PARAM_CW_SIGNAL_ON_OFF:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
 
@@ -1959,8 +1965,8 @@ namespace Zebra.NGE.API
 
                 case 4347:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
                 case NGEConstants.NGE_PARAM_DETECT_THRESH:
@@ -1973,33 +1979,33 @@ namespace Zebra.NGE.API
                     break;
                 case NGEConstants.NGE_PARAM_OEM1_JIT_THRSLD:
                     {
-                        var _paramValue = (ushort)paramValue;
-                        nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     }
                     break;
                 case NGEConstants.NGE_PARAM_OEM1_DWELL_THRSLD:
                     {
-                        var _paramValue = (ushort)paramValue;
-                        nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     }
                     break;
 
                 case NGEConstants.NGE_PARAM_OEM1_STOP_CNT_THRSLD:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
                 case NGEConstants.NGE_PARAM_OEM1_JIT_CONSEC_HIT_CNT:
                     {
-                        var _paramValue = (byte)paramValue;
-                        _paramValue = thisPacket.payload[index++];
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.ByteValue = thisPacket.payload[index++];
                     }
                     break;
                 case NGEConstants.NGE_PARAM_OEM1_DWELL_CONSEC_HIT_CNT:
                     {
-                        var _paramValue = (short)paramValue;
-                        nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                         break;
                     }
                 case NGEConstants.NGE_PARAM_OEM1_DUTY_CYCLE_PERCENTAGE:
@@ -2023,7 +2029,7 @@ namespace Zebra.NGE.API
                     {
                         SensorAcc _paramValue = ((SensorAcc)paramValue);
                         _paramValue.roll_measurement = (short)nGEutil.readIn16BitValue(thisPacket.payload, ref index);
-                        _paramValue.roll_measurement = (short)nGEutil.readIn16BitValue(thisPacket.payload, ref index);
+                        _paramValue.pitch_measurement = (short)nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                         break;
                     }
                 case NGEConstants.NGE_PARAM_MUX_TEST:
@@ -2049,7 +2055,7 @@ namespace Zebra.NGE.API
                     break;
                 default:
                     {
-                        if ((NGEConstants.NGE_PARAM_DEFAULT_OLIO_BASE < paramID) && (paramID <= NGEConstants.NGE_PARAM_DEFAULT_OLIO_END))
+                        if ((NGEConstants.NGE_PARAM_DEFAULT_OLIO_BASE <= paramID) && (paramID <= NGEConstants.NGE_PARAM_DEFAULT_OLIO_END))
                         {
                             Olio _paramValue = (Olio)paramValue;
                             _paramValue.enabled = thisPacket.payload[index++];
@@ -2063,7 +2069,7 @@ namespace Zebra.NGE.API
                             _paramValue.accessOpsBitMask = nGEutil.readIn64BitValue(thisPacket.payload, ref index);
                             _paramValue.LPIdx = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                         }
-                        else if ((NGEConstants.NGE_PARAM_DEFAULT_INV_BASE < paramID) && (paramID <= NGEConstants.NGE_PARAM_DEFAULT_INV_END))
+                        else if ((NGEConstants.NGE_PARAM_DEFAULT_INV_BASE <= paramID) && (paramID <= NGEConstants.NGE_PARAM_DEFAULT_INV_END))
                         {
                             InventoryOperation _paramValue = (InventoryOperation)paramValue;
                             _paramValue.enable = thisPacket.payload[index++];
@@ -2092,7 +2098,7 @@ namespace Zebra.NGE.API
                             PacketTypeBitMasks _paramValue = (PacketTypeBitMasks)paramValue;
                             _paramValue.bitmask = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                         }
-                        else if ((NGEConstants.NGE_PARAM_BASE_LINK_SELECT_DATA < paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_LINK_SELECT_DATA))
+                        else if ((NGEConstants.NGE_PARAM_BASE_LINK_SELECT_DATA <= paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_LINK_SELECT_DATA))
                         {
                             // The first value byte is compared without advancing index, so the
                             // chosen branch reads it again as its Enable field. Either way, the
@@ -2330,7 +2336,7 @@ namespace Zebra.NGE.API
                             _paramValue.AccessStopCount = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                         }
 
-                        else if ((NGEConstants.NGE_PARAM_BASE_ACCESSOP_CRITERIADATA < paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_ACCESSOP_CRITERIADATA))
+                        else if ((NGEConstants.NGE_PARAM_BASE_ACCESSOP_CRITERIADATA <= paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_ACCESSOP_CRITERIADATA))
                         {
                             AccessCriteria _paramValue = (AccessCriteria)paramValue;
                             _paramValue.Enabled = thisPacket.payload[index++];
@@ -2382,7 +2388,7 @@ namespace Zebra.NGE.API
                             _paramValue.FreqkHz = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                             _paramValue.MaxPwrValue = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                         }
-                        else if ((NGEConstants.NGE_PARAM_BASE_REPORT_FILTER_ID < paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_REPORT_FILTER_ID))
+                        else if ((NGEConstants.NGE_PARAM_BASE_REPORT_FILTER_ID <= paramID) && (paramID <= NGEConstants.NGE_PARAM_END_DEFAULT_REPORT_FILTER_ID))
                         {
                             ReportFilterID _paramValue = (ReportFilterID)paramValue;
                             _paramValue.Enable = thisPacket.payload[index++];
@@ -2413,8 +2419,8 @@ namespace Zebra.NGE.API
                         }
                         else if (paramID == NGEConstants.NGE_PARAM_DB_UPDATE_STATUS)
                         {
-                            var _paramValue = (uint)paramValue;
-                            _paramValue = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
+                            var _paramValue = (ValueObject)paramValue;
+                            _paramValue.Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                         }
                         else if ((4352 <= paramID) && (paramID < 4608))
                         {

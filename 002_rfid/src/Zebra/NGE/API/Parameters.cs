@@ -1310,7 +1310,7 @@ namespace Zebra.NGE.API
                 sensor.Measurement = measurement;
                 // The sensor ID is 0x2100 plus which, e.g. which = 1 gives 0x2101 (ambient
                 // temperature) and which = 8 gives 0x2108 (forward power).
-                Cmd.NGE_getParam((ushort)(Parameters.BIN_PARAM_SENSOR_PATEMP + which), sensor);
+                Cmd.NGE_setParam((ushort)(Parameters.BIN_PARAM_SENSOR_PATEMP + which), sensor);
 
             }
             catch (InvalidUsageException iu)
@@ -1385,9 +1385,10 @@ namespace Zebra.NGE.API
             try
             {
                 Sensor sensor = new Sensor();
+                sensor.Measurement = (short)measurement;
                 // which is an int here, so a negative value wraps in the ushort cast instead of
                 // failing.
-                Cmd.NGE_getParam((ushort)(Parameters.BIN_PARAM_SENSOR_PATEMP + which), sensor);
+                Cmd.NGE_setParam((ushort)(Parameters.BIN_PARAM_SENSOR_PATEMP + which), sensor);
             }
             catch (InvalidUsageException iu)
             {

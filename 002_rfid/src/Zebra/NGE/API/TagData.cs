@@ -72,9 +72,8 @@ namespace Zebra.NGE.API
             // The low 16 bits of xpc are the first extended PC word. For xpc 0x12345678 this gives
             // 0x5678, and XPCW2 gives 0x1234.
             get { return (UInt16)(xpc & 0xffff); }
-            // Widening the 16-bit value overwrites all of xpc, so XPCW2 reads 0 after any set
-            // through XPCW1.
-            set { xpc = value; }
+            // Only the low 16 bits of xpc are replaced, so XPCW2 keeps its value.
+            set { xpc = (xpc & 0xffff0000) | value; }
         }
         
         public UInt16 XPCW2
