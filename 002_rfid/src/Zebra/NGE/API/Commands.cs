@@ -1799,9 +1799,9 @@ namespace Zebra.NGE.API
                 case NGEConstants.NGE_PARAM_MODEL_INFO:
                     {
                         byte[] _paramValue = (byte[])paramValue;
-                        // thisPacket.length bytes are copied starting at index 2. The caller's
+                        // The thisPacket.length - 2 bytes after the ID are copied. The caller's
                         // array must be at least that long.
-                        for (int i = 0; i < thisPacket.length; i++)
+                        for (int i = 0; i < thisPacket.length - 2; i++)
                         {
                             _paramValue[i] = thisPacket.payload[index++];
                         }
@@ -2468,11 +2468,11 @@ namespace Zebra.NGE.API
                         }
                         else
                         {
-                            // Fallback for IDs with no specific layout: thisPacket.length raw
-                            // bytes are copied from after the ID into a caller-supplied byte
+                            // Fallback for IDs with no specific layout: the thisPacket.length - 2
+                            // raw bytes after the ID are copied into a caller-supplied byte
                             // array.
                             byte[] _paramValue = (byte[])paramValue;
-                            for (int i = 0; i < thisPacket.length; i++)
+                            for (int i = 0; i < thisPacket.length - 2; i++)
                             {
                                 _paramValue[i] = thisPacket.payload[i + 2];
                             }
