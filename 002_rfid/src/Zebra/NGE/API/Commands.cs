@@ -1809,8 +1809,8 @@ namespace Zebra.NGE.API
                     }
                 case NGEConstants.NGE_PARAM_FIPS_SELF_TEST:
                     {
-                        ulong _paramValue = (ulong)paramValue;
-                        nGEutil.readIn64BitValue(thisPacket.payload, ref index);
+                        var _paramValue = (ValueObject)paramValue;
+                        _paramValue.Uint64Value = nGEutil.readIn64BitValue(thisPacket.payload, ref index);
                         break;
 
                     }

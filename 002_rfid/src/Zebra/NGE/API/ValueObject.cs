@@ -9,5 +9,6 @@ namespace Zebra.NGE.API
     {
         public byte ByteValue;
         public uint Uint32Value;
+        public ulong Uint64Value;
     }
 }
