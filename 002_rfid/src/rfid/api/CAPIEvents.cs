@@ -243,6 +243,9 @@ namespace rfid.api
 			m_AccessReadNotification = new object();
 			m_AccessRFSurveyReadNotification = new object();
 			m_AccessStatusNotification = new object();
+			// The table exists from construction, so the finalizer of an object never connected
+			// (Init not run) finds it empty.
+			m_RegisteredEvents = new Hashtable();
 		}
 
 		internal override RfidConnectionState RfidConnectionState
@@ -1078,12 +1081,12 @@ namespace rfid.api
                 {
                     lock (m_AccessRegisteredEvents)
                     {
-                        // The rewait event is reset under the table lock before the wait, so a
-                        // table change made after this point signals it again and forces a rebuild
-                        // of the handle list.
-                        m_rfidApi4Abstract.rfidUtils_ResetEvent(m_hCancelAndReWaitEvent);
+                        // The rewait event is reset under the table lock only when the handle
+                        // list is built, so a table change made after this point signals it again
+                        // and forces a rebuild. A later signal is left for the wait below.
                         if (NotificationHandles == null)
                         {
+                            m_rfidApi4Abstract.rfidUtils_ResetEvent(m_hCancelAndReWaitEvent);
                             NotificationHandles = InitNotificationWaitHandles(NotificationHandles, ref numHandles);
                         }
                     }
@@ -1208,6 +1211,9 @@ namespace rfid.api
 						}
 						else if (iStatus == 1)
 						{
+							// The wake-up event is reset before the queue is drained. Items queued
+							// during or after the drain set it again, so none waits unsignalled.
+							m_rfidApi4Abstract.rfidUtils_ResetEvent(m_hNotifyReadDataAndFireEventThread);
 							// Count is read without the lock, but only this thread dequeues, so a
 							// non-zero count guarantees Dequeue will not find the queue empty.
 							while (m_ReceivedEvents.Count > 0)
@@ -1451,8 +1457,15 @@ namespace rfid.api
 												// The client is notified once for each disconnection
 												// entry that has m_bNotifyDotNetApp set. The entry
 												// registered in Init only gets that flag after
-												// NotifyReaderDisconnectEvent is set to true.
-												foreach (DictionaryEntry listEntry in m_RegisteredEvents)
+												// NotifyReaderDisconnectEvent is set to true. The
+												// table is copied under its lock, since clients
+												// change it from other threads.
+												Hashtable registeredEvents;
+												lock (m_AccessRegisteredEvents)
+												{
+													registeredEvents = (Hashtable)m_RegisteredEvents.Clone();
+												}
+												foreach (DictionaryEntry listEntry in registeredEvents)
 												{
 													if (((EventInfo)listEntry.Value).m_eEventType == RFID_EVENT_TYPE.DISCONNECTION_EVENT
 														&& ((EventInfo)listEntry.Value).m_bNotifyDotNetApp == true)
@@ -1511,10 +1524,6 @@ namespace rfid.api
 										break;
 								}
 							}
-							// The wake-up event is reset only after the queue is drained. Items
-							// queued during delivery are still handled, because the monitor sets
-							// the event again.
-							m_rfidApi4Abstract.rfidUtils_ResetEvent(m_hNotifyReadDataAndFireEventThread);
 						}
 					}
 				}

@@ -147,8 +147,8 @@ namespace rfid.api
     }
 
     /// <summary>
-    /// Holds the reader's pre-filters in the order they were added. Entries are added or removed
-    /// only after the reader call succeeds, so the list reflects what the reader accepted.
+    /// Holds pre-filters in the order they were added. On the reader's list, entries are added or
+    /// removed only after the reader call succeeds, so the list reflects what the reader accepted.
     /// </summary>
     public class PreFilters
     {
@@ -159,9 +159,9 @@ namespace rfid.api
         internal bool m_localStorage;
 
         /// <summary>
-        /// localStorage is stored here and is not read by any of the code shown. The handle and API
-        /// object are not set by this constructor and must be assigned before Add or Delete is
-        /// called.
+        /// A local list (localStorage true, as an AntennaConfig holds) keeps its filters without
+        /// the reader. Otherwise the handle and API object, not set by this constructor, must be
+        /// assigned before Add or Delete is called.
         /// </summary>
         internal PreFilters(bool localStorage)
         {
@@ -234,8 +234,8 @@ namespace rfid.api
             RFIDResults result;
             // The reader is asked first, and the filter joins the local list only on success. A
             // failed add therefore leaves Length and the indexer unchanged. The call passes the
-            // filter by ref, so it may fill in fields such as FilterIndex.
-            result = m_rfidApi4Abstract.AddPreFilter(m_hReaderHandle, ref preFilter);
+            // filter by ref, so it may fill in fields such as FilterIndex. A local list asks no reader.
+            result = m_localStorage ? RFIDResults.RFID_API_SUCCESS : m_rfidApi4Abstract.AddPreFilter(m_hReaderHandle, ref preFilter);
             if (result != RFIDResults.RFID_API_SUCCESS)
             {
                 ProcessErrorCode.ThrowException(m_hReaderHandle, "AddPreFilter", result, true, m_rfidApi4Abstract);
@@ -254,7 +254,7 @@ namespace rfid.api
         /// <param name="preFilter"></param>
         public void Delete(PreFilter preFilter)
         {
-            RFIDResults result = m_rfidApi4Abstract.DeletePreFilter(m_hReaderHandle, preFilter);
+            RFIDResults result = m_localStorage ? RFIDResults.RFID_API_SUCCESS : m_rfidApi4Abstract.DeletePreFilter(m_hReaderHandle, preFilter);
             // RFID_FILTER_NO_FILTER counts as success here, so a filter the reader no longer holds
             // is still dropped from the local list. This keeps the list matching the reader.
             if (RFIDResults.RFID_API_SUCCESS != result && RFIDResults.RFID_FILTER_NO_FILTER != result)
@@ -1111,6 +1111,10 @@ namespace rfid.api
             {
                 TemperatureStatus TemperatureStatus = new TemperatureStatus();
                 RFIDResults result = m_rfidApi4Abstract.GetTemperatureStatus(m_hReaderHandle,ref TemperatureStatus);
+                if (result != RFIDResults.RFID_API_SUCCESS)
+                {
+                    ProcessErrorCode.ThrowException(m_hReaderHandle, "GetTemperatureStatus", result, true, m_rfidApi4Abstract);
+                }
                 return TemperatureStatus;
             }
         }

@@ -101,6 +101,11 @@ namespace rfid.api
         private bool m_bAttachTagDataWithReadEvent;
 
         /// <summary>
+        /// Indicates whether to add RF survey data with read event or not
+        /// </summary>
+        private bool m_bAttachRFSurveyDataWithReadEvent;
+
+        /// <summary>
         /// Indicates whether to notify the DEBUG_INFO_EVENT
         /// </summary>
         private bool m_bNotifyDebugInfoEvent;
@@ -119,6 +124,7 @@ namespace rfid.api
         private readonly object m_AccessReadNotification; // lock for synchronizing read notify event handler
         private readonly object m_AccessStatusNotification; // lock for synchronizing status notify event handler
         private bool isMonitorPixieEventsThreadRunning;
+        private Thread m_MonitorPixieEventsThread; // the latest poller; an earlier one leaves its loop
 
         #region EventHandler
 
@@ -132,7 +138,7 @@ namespace rfid.api
 
         /// <summary>
         /// True while no monitor thread has been started. StartMonitorPixieEvents clears it, and
-        /// StoptMonitorPixieEvents sets it again.
+        /// StoptMonitorPixieEvents and Dispose set it again.
         /// </summary>
         bool _shouldRun = true;
 
@@ -345,12 +351,12 @@ namespace rfid.api
                             // subscriber or Notify flag has gone.
                             if (m_nStatusEventHandlersAdded == 0)
                             {
-                                // UnRegisterEvent removes from m_RegisteredEvents inside this
-                                // foreach. With more than one entry, the enumerator throws on the
-                                // next step, and the catch below ends the method.
-                                foreach (EventInfo evInfo in m_RegisteredEvents)
+                                // UnRegisterEvent removes from m_RegisteredEvents, so this foreach
+                                // runs over a copy. The tag-read entry belongs to the read
+                                // subscribers and stays.
+                                foreach (EventInfo evInfo in m_RegisteredEvents.ToList())
                                 {
-                                    if (evInfo.m_bIsRegistered)
+                                    if (evInfo.m_bIsRegistered && evInfo.m_eEventType != RFID_EVENT_TYPE.TAG_READ_EVENT)
                                     {
                                         EventInfo eventInfo = evInfo;
                                         UnRegisterEvent(ref eventInfo);
@@ -521,6 +527,7 @@ namespace rfid.api
                 {
                     _shouldRun = false;
                     Thread getEventsThread = new Thread(MonitorPixieEvets);
+                    m_MonitorPixieEventsThread = getEventsThread;
                     isMonitorPixieEventsThreadRunning = true;
                     // As a background thread, the poller does not keep the process alive at exit.
                     getEventsThread.IsBackground = true;
@@ -536,7 +543,7 @@ namespace rfid.api
         /// <summary>
         /// _shouldRun is reset so the next registration can start a new thread. The 100 ms sleep
         /// gives the running loop time to see the cleared flag, but nothing here waits for the
-        /// thread to end.
+        /// thread to end; a thread started after this replaces it, and it leaves its loop.
         /// </summary>
         private void StoptMonitorPixieEvents()
         {
@@ -557,12 +564,12 @@ namespace rfid.api
 
         private void MonitorPixieEvets()
         {
-            while (isMonitorPixieEventsThreadRunning)
+            while (isMonitorPixieEventsThreadRunning && m_MonitorPixieEventsThread == Thread.CurrentThread)
             {
 
-                // Polls the reader for one event type per pass. The loop only ends when
+                // Polls the reader for one event type per pass. The loop ends when
                 // isMonitorPixieEventsThreadRunning is cleared by StoptMonitorPixieEvents or
-                // Dispose, so the flag is the only stop signal this thread reads.
+                // Dispose, or when a newer thread has been started in its place.
                 NGE_EVENT_TYPE eventType = m_rfidApi4Abstract.GetNGEEvents();
 
                 switch (eventType)
@@ -967,22 +974,22 @@ namespace rfid.api
         /// </summary>		
         public override bool NotifyHandheldTriggerEvent
         {
-            // Each Notify property adds to the shared status count on true and subtracts on false,
-            // with no check of the current flag. Setting true twice counts twice, and needs two
-            // false settings to balance.
+            // Each Notify property adds to the shared status count when its flag turns on and
+            // subtracts when it turns off. Setting the value the flag already has leaves the
+            // count as it is.
             set
             {
                 if (value)
                 {
                     // The count is raised before registering, so the STATUS_EVENT path in
                     // UnRegisterForNotification cannot see zero while this type is active.
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyHandheldEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.HANDHELD_TRIGGER_EVENT);
                 }
                 else
                 {
-                    // Unlike the StatusNotify remove accessor, this decrement has no lower bound.
-                    m_nStatusEventHandlersAdded -= 1;
+                    // Only a flag that was on is taken off the count, so it cannot go below zero.
+                    m_nStatusEventHandlersAdded -= m_bNotifyHandheldEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.HANDHELD_TRIGGER_EVENT);
                 }
                 m_bNotifyHandheldEvent = value;
@@ -1002,12 +1009,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyGPIEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.GPI_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyGPIEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.GPI_EVENT);
                 }
                 m_bNotifyGPIEvent = value;
@@ -1027,12 +1034,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyBufferFullWarningEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.BUFFER_FULL_WARNING_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyBufferFullWarningEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.BUFFER_FULL_WARNING_EVENT);
                 }
 
@@ -1054,12 +1061,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyBufferFullEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.BUFFER_FULL_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyBufferFullEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.BUFFER_FULL_EVENT);
                 }
                 m_bNotifyBufferFullEvent = value;
@@ -1079,12 +1086,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyAntennaEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.ANTENNA_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyAntennaEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.ANTENNA_EVENT);
                 }
                 m_bNotifyAntennaEvent = value;
@@ -1104,12 +1111,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyInventoryStartEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.INVENTORY_START_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyInventoryStartEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.INVENTORY_START_EVENT);
                 }
                 m_bNotifyInventoryStartEvent = value;
@@ -1129,12 +1136,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyInventoryStopEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.INVENTORY_STOP_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyInventoryStopEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.INVENTORY_STOP_EVENT);
                 }
                 m_bNotifyInventoryStopEvent = value;
@@ -1154,12 +1161,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyRFSurveyStartEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.RF_SURVEY_START_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyRFSurveyStartEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.RF_SURVEY_START_EVENT);
                 }
                 m_bNotifyRFSurveyStartEvent = value;
@@ -1179,12 +1186,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyRFSurveyStopEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.RF_SURVEY_STOP_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyRFSurveyStopEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.RF_SURVEY_STOP_EVENT);
                 }
                 m_bNotifyRFSurveyStopEvent = value;
@@ -1204,12 +1211,12 @@ namespace rfid.api
             {
                 if (value == true)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyAccessStartEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.ACCESS_START_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyAccessStartEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.ACCESS_START_EVENT);
                 }
                 m_bNotifyAccessStartEvent = value;
@@ -1229,12 +1236,12 @@ namespace rfid.api
             {
                 if (value == true)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyEASAlarmEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.NXP_EAS_ALARM_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyEASAlarmEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.NXP_EAS_ALARM_EVENT);
                 }
                 m_bNotifyEASAlarmEvent = value;
@@ -1254,12 +1261,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyDebugInfoEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.DEBUG_INFO_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyDebugInfoEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.DEBUG_INFO_EVENT);
                 }
                 m_bNotifyDebugInfoEvent = value;
@@ -1279,12 +1286,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyAccessStopEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.ACCESS_STOP_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyAccessStopEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.ACCESS_STOP_EVENT);
                 }
                 m_bNotifyAccessStopEvent = value;
@@ -1304,12 +1311,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyReaderExceptionEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.READER_EXCEPTION_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyReaderExceptionEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.READER_EXCEPTION_EVENT);
                 }
                 m_bNotifyReaderExceptionEvent = value;
@@ -1329,12 +1336,12 @@ namespace rfid.api
             {
                 if (value)
                 {
-                    m_nStatusEventHandlersAdded += 1;
+                    m_nStatusEventHandlersAdded += m_bNotifyReaderDisconnectEvent ? 0 : 1;
                     RegisterForNotification(EVENT_TYPE.DISCONNECTION_EVENT);
                 }
                 else
                 {
-                    m_nStatusEventHandlersAdded -= 1;
+                    m_nStatusEventHandlersAdded -= m_bNotifyReaderDisconnectEvent ? 1 : 0;
                     UnRegisterForNotification(EVENT_TYPE.DISCONNECTION_EVENT);
                 }
                 m_bNotifyReaderDisconnectEvent = value;
@@ -1365,15 +1372,13 @@ namespace rfid.api
         /// </summary>
         public override bool AttachRFSurveyDataWithReadEvent
         {
-            // This shares m_bAttachTagDataWithReadEvent with AttachTagDataWithReadEvent, so
-            // setting either one changes both.
             set
             {
-                m_bAttachTagDataWithReadEvent = value;
+                m_bAttachRFSurveyDataWithReadEvent = value;
             }
             get
             {
-                return m_bAttachTagDataWithReadEvent;
+                return m_bAttachRFSurveyDataWithReadEvent;
             }
         }
 
@@ -1438,10 +1443,11 @@ namespace rfid.api
 
         /// <summary>
         /// Clears the poll flag and waits 100 ms. The thread leaves its loop only after its current
-        /// GetNGEEvents call returns.
+        /// GetNGEEvents call returns. A later registration, as after a reconnect, starts a new one.
         /// </summary>
         internal override void Dispose()
         {
+            _shouldRun = true;
             isMonitorPixieEventsThreadRunning = false;
             Thread.Sleep(100);
         }

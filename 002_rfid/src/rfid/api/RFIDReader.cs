@@ -211,7 +211,7 @@ namespace rfid.api
             m_bDisposed = false;
             this.m_bIsConnected = false;
             // Components are created only when still null, so they survive repeated Connect calls
-            // and keep their state, including the connection state that Connect checks next. The
+            // and keep their state, including the connection state that Connect checks first. The
             // Events type is chosen from m_rfidType only on the first call.
             if (m_Events == null)
             {
@@ -703,21 +703,21 @@ namespace rfid.api
         /// </example>
         public void Connect()
         {
+            //checking for connected
+            if (m_Events != null && m_Events.RfidConnectionState != RfidConnectionState.CONNECTION_IDLE
+                && m_Events.RfidConnectionState != RfidConnectionState.READER_INITIATED_DISCONNECTION)
+            {
+                // Connect is allowed only from CONNECTION_IDLE or READER_INITIATED_DISCONNECTION.
+                // This is checked before InitRFID, so a second Connect on a connected object
+                // keeps its handle and wrapper.
+                throw new InvalidUsageException("Connect : ", Resources.GetString("ERROR_CONNECTION_NOT_IDLE"));
+            }
             // new reader - if any reader APIs were called already - re-initialize
             InitRFID();
             //checking for connected
             if (true == m_bDisposed)
             {
                 throw new InvalidUsageException("Connect : ", Resources.GetString("ERROR_DISPOSEDOBJECTACCESS"));
-            }
-            //checking for connected
-            if (m_Events.RfidConnectionState != RfidConnectionState.CONNECTION_IDLE
-                && m_Events.RfidConnectionState != RfidConnectionState.READER_INITIATED_DISCONNECTION)
-            {
-                // Connect is allowed only from CONNECTION_IDLE or READER_INITIATED_DISCONNECTION.
-                // Because m_Events survives InitRFID, a second Connect on a connected object lands
-                // here.
-                throw new InvalidUsageException("Connect : ", Resources.GetString("ERROR_CONNECTION_NOT_IDLE"));
             }
             //API call to create connection to mc8000 reader
             RFIDResults ret = m_rfidApi4Abstract.Connect(ref m_hReaderHandle, m_sHostName,
@@ -758,6 +758,12 @@ namespace rfid.api
         /// </exception>
         public void AcceptConnection(Socket readerSocket)
         {
+            //checking for connected, before InitRFID resets the handle and wrapper
+            if (m_Events != null && m_Events.RfidConnectionState != RfidConnectionState.CONNECTION_IDLE
+                && m_Events.RfidConnectionState != RfidConnectionState.READER_INITIATED_DISCONNECTION)
+            {
+                throw new InvalidUsageException("Accept : ", Resources.GetString("ERROR_CONNECTION_NOT_IDLE"));
+            }
             // Accept forces the FX type before InitRFID, so any comport or baud rate set on this
             // object is ignored and an LLRP wrapper is built.
             this.m_rfidType = ReaderType.FX; // only MC readers support accept.
@@ -767,12 +773,6 @@ namespace rfid.api
             {
                 throw new InvalidUsageException("Accept : ", Resources.GetString("ERROR_DISPOSEDOBJECTACCESS"));
             }
-            //checking for connected
-            if (m_Events.RfidConnectionState != RfidConnectionState.CONNECTION_IDLE
-                && m_Events.RfidConnectionState != RfidConnectionState.READER_INITIATED_DISCONNECTION)
-            {
-                throw new InvalidUsageException("Accept : ", Resources.GetString("ERROR_CONNECTION_NOT_IDLE"));
-            }
             RFIDResults retResult = RFIDResults.RFID_API_SUCCESS;
             // A null socket takes the same cleanup and throw path as a failed Connect, reported as
             // RFID_INVALID_SOCKET.
@@ -781,13 +781,18 @@ namespace rfid.api
                 retResult = RFIDResults.RFID_INVALID_SOCKET;
             }
             // no need to call RFID_Accept explicitly as done in Connect, since llrp wraps Accept as part of
-            // RFID_Connect.
+            // RFID_Connect, which is given the accepted socket in its reserved argument.
             if (RFIDResults.RFID_API_SUCCESS == retResult)
             {
                 // The cast assumes an IP socket. Host and port come from the remote end, so they
                 // describe the reader side of the accepted connection.
                 this.m_sHostName = ((IPEndPoint)readerSocket.RemoteEndPoint).Address.ToString();
                 this.m_nPort = (uint)((IPEndPoint)readerSocket.RemoteEndPoint).Port;
+                retResult = m_rfidApi4Abstract.Connect(ref m_hReaderHandle, m_sHostName, m_nPort, m_nTimeout,
+                                                       readerSocket.Handle, ref this.m_SecureConnectionInfo);
+            }
+            if (RFIDResults.RFID_API_SUCCESS == retResult)
+            {
                 PostConnectInitialize();
             }
             else
@@ -877,8 +882,10 @@ namespace rfid.api
             if (RFIDResults.RFID_API_SUCCESS == ret)
             {
                 // IsConnected does not read this flag back; it reports from the Events connection
-                // state.
+                // state, which goes back to CONNECTION_IDLE so that Connect can be called again.
                 m_bIsConnected = false;
+                m_Events.RfidConnectionState = RfidConnectionState.CONNECTION_IDLE;
+                m_rfidApi4Abstract.RfidConnectionState = RfidConnectionState.CONNECTION_IDLE;
             }
             else
             {

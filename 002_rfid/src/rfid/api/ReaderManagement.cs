@@ -556,10 +556,6 @@ namespace rfid.api
         /// <param name="loginInfo">login information</param>
         public void Login(LoginInfo loginInfo,READER_TYPE readerType)
         {
-            // Logout reads this to decide whether to call the backend, so it must hold the type
-            // from the latest Login. It is stored before the disposed check, so it changes even
-            // when that call then throws.
-            this.readerType = readerType;
             if (m_bDisposed)
             {
                 throw new InvalidUsageException("Login : ",
@@ -614,6 +610,9 @@ namespace rfid.api
 
             //Successful login. Update the local status variables.
             m_bIsLoggedIn = true;
+            // Logout reads this to decide whether to call the backend, so it holds the type of
+            // the latest successful Login; a Login that throws leaves the open session's type.
+            this.readerType = readerType;
 
             // The sub-objects were built in the constructor with no handle and no backend. They
             // can reach the reader only after this block gives them both. On the RE path the

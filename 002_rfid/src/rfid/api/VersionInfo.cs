@@ -48,9 +48,9 @@ namespace rfid.api
 
 					m_sVersion = version.dllVersion;
 
-                    // This clears the value just read, so the result holds only the ".NET DLL: "
-                    // part and the file version of this assembly.
-                    m_sVersion = "";
+                    // The value just read is kept, followed by the ".NET DLL: " part and the file
+                    // version of this assembly.
+                    m_sVersion = m_sVersion + " ";
 
                     // read .Net version
                     string sVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;

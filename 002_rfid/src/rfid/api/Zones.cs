@@ -70,9 +70,9 @@ namespace rfid.api
         #endregion
 
         /// <summary>
-        /// Static, so every new Zones instance replaces the collection shared by all instances.
+        /// The zones recorded by this instance.
         /// </summary>
-        internal static Dictionary<ushort, ZoneConfig> mZoneConfigCollection;
+        internal Dictionary<ushort, ZoneConfig> mZoneConfigCollection;
 
         #region Variables Declaration
         internal IntPtr m_hReaderHandle;
@@ -102,8 +102,8 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// The zone goes to the reader first and is recorded only after success. A duplicate id
-        /// that the reader accepts still makes Dictionary.Add throw.
+        /// The zone goes to the reader first and is recorded only after success. A zone id already
+        /// recorded takes the config the reader accepted.
         /// </summary>
         public void Add(ZoneConfig zoneConfig)
         {
@@ -119,13 +119,18 @@ namespace rfid.api
             }
 
             //Add Zone to the reader collection 
-            mZoneConfigCollection.Add(zoneConfig.m_ZoneId, zoneConfig);
+            mZoneConfigCollection[zoneConfig.m_ZoneId] = zoneConfig;
         }
         //Delete zone
         public void Delete(ushort zoneID)
         {
 
-            CAPIAccess.DeleteZone(m_hReaderHandle, zoneID);
+            RFIDResults result = CAPIAccess.DeleteZone(m_hReaderHandle, zoneID);
+
+            if (RFIDResults.RFID_API_SUCCESS != result)
+            {
+                ProcessErrorCode.ThrowException(m_hReaderHandle, "Delete Zone Config", result, true, new LlrpAPIAccess());
+            }
             mZoneConfigCollection.Remove(zoneID);
         }
 
