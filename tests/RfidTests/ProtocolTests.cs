@@ -57,7 +57,8 @@ public class ProtocolTests
         Assert.Equal(0x29B1, new NGEUtil().computeCRC(9, data));
     }
 
-    static byte[] Frame(ushort type, params byte[] payload)
+    /// <summary>The frame BinaryTX writes for a command of this type and payload.</summary>
+    internal static byte[] Frame(ushort type, params byte[] payload)
     {
         var port = new LoopbackPort();
         new BinaryTX(port).WriteCmd(type, payload.ToList());

@@ -1442,14 +1442,13 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// Clears the poll flag and waits 100 ms. The thread leaves its loop only after its current
-        /// GetNGEEvents call returns. A later registration, as after a reconnect, starts a new one.
+        /// Stops the poller as StoptMonitorPixieEvents does. The thread leaves its loop only after
+        /// its current GetNGEEvents call returns. A later registration, as after a reconnect,
+        /// starts a new one.
         /// </summary>
         internal override void Dispose()
         {
-            _shouldRun = true;
-            isMonitorPixieEventsThreadRunning = false;
-            Thread.Sleep(100);
+            StoptMonitorPixieEvents();
         }
 
         /// <summary>
