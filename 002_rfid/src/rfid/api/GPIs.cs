@@ -32,15 +32,14 @@ namespace rfid.api
 
         #region Constructor(s)
         /// <summary>
-        /// The parameter is named for GPO ports, but here it sets how many GPI ports are created.
-        /// Ports are numbered from 1.
+        /// Creates one Port per GPI, numbered from 1, so index i in the loop becomes port i + 1.
         /// </summary>
-        internal GPIs(IntPtr hReaderHandle, UInt32 nNumGPOPort, RfidApi4Abstract rfidApi4Abstract)
+        internal GPIs(IntPtr hReaderHandle, UInt32 nNumGPIPort, RfidApi4Abstract rfidApi4Abstract)
         {
             m_hReaderHandle = hReaderHandle;
             m_rfidApi4Abstract = rfidApi4Abstract;
             m_GPIPorts = new ArrayList();
-            for (UInt32 i = 0; i < nNumGPOPort; i++)
+            for (UInt32 i = 0; i < nNumGPIPort; i++)
             {
                 Port objPort = new Port(m_hReaderHandle, i + 1, m_rfidApi4Abstract);
                 m_GPIPorts.Add(objPort);
