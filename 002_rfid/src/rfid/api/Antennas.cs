@@ -184,16 +184,16 @@ namespace rfid.api
             /// <returns></returns>
             public Config GetConfig()
             {
-                Config antennaConfit = new Config();
+                Config antennaConfig = new Config();
                 RFIDResults ret;
                 // The new Config is passed by ref, so the callee may replace the instance that is
                 // returned.
-                ret = m_rfidApi4Abstract.GetAntennaConfig(m_hReaderHandle, m_nIndex, ref antennaConfit);
+                ret = m_rfidApi4Abstract.GetAntennaConfig(m_hReaderHandle, m_nIndex, ref antennaConfig);
                 if (ret != RFIDResults.RFID_API_SUCCESS)
                 {
                     ProcessErrorCode.ThrowException(m_hReaderHandle, "GetConfig", ret, true, m_rfidApi4Abstract);
                 }
-                return antennaConfit;
+                return antennaConfig;
             }
 
             /// <summary>
