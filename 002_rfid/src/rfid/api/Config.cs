@@ -1109,13 +1109,13 @@ namespace rfid.api
  
             get
             {
-                TemperatureStatus TemperatureStatus = new TemperatureStatus();
-                RFIDResults result = m_rfidApi4Abstract.GetTemperatureStatus(m_hReaderHandle,ref TemperatureStatus);
+                TemperatureStatus temperatureStatus = new TemperatureStatus();
+                RFIDResults result = m_rfidApi4Abstract.GetTemperatureStatus(m_hReaderHandle,ref temperatureStatus);
                 if (result != RFIDResults.RFID_API_SUCCESS)
                 {
                     ProcessErrorCode.ThrowException(m_hReaderHandle, "GetTemperatureStatus", result, true, m_rfidApi4Abstract);
                 }
-                return TemperatureStatus;
+                return temperatureStatus;
             }
         }
 
