@@ -658,7 +658,6 @@ namespace rfid.api
                     {
                         // RE sessions make no backend Logout call; only the login flag is cleared
                         // below.
-                        IntPtr handle = IntPtr.Zero;
                         //do nothing
                     }
                     else
@@ -1246,7 +1245,6 @@ namespace rfid.api
                     throw new InvalidUsageException("ReaderInfo : ",
                         Resources.GetString("ERROR_READERMGMT_NOTLOGGEDIN"));
                 }
-                ReaderInfo readerInfo = new ReaderInfo();
 
                 //Query the DLL.
                 RFIDResults res = m_rfidApi4Abstract.GetReaderInfo(m_hReaderManagementHandle, ref m_ReaderInfo);
