@@ -16,11 +16,9 @@ namespace rfid.api
       TagLocationing = new TagLocationing();
       PreFilters = new PreFilters (false);
       BrandIdChk = new BrandIDCheck ();
-      m_pTagDataStruct = new IntPtr ();
       // Both buffer pointers stay at IntPtr.Zero until the matching Init*Storage call stores a
       // buffer from a reader event.
       m_pTagDataStruct = System.IntPtr.Zero;
-      m_pRFSurveyDataStruct = new IntPtr ();
       m_pRFSurveyDataStruct = System.IntPtr.Zero;
     }
 

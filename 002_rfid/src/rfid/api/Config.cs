@@ -949,7 +949,6 @@ namespace rfid.api
             // is.
             if (null != singulationControl)
             {
-                m_SingulationControl = new Antennas.SingulationControl();
                 m_SingulationControl = singulationControl;
             }
             else
@@ -959,7 +958,6 @@ namespace rfid.api
 
             if (null != antennaRfConfig)
             {
-                AntennaRfConfig = new Antennas.AntennaRfConfig();
                 AntennaRfConfig = antennaRfConfig;
             }
             else

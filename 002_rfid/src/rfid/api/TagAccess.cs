@@ -19,7 +19,6 @@ namespace rfid.api
 		/// </summary>
 		internal TagAccess()
 		{
-			m_pTagDataStruct = new IntPtr();
 			// The pointer stays IntPtr.Zero until InitTagStorage supplies the shared tag data
 			// buffer.
 			m_pTagDataStruct = IntPtr.Zero;
