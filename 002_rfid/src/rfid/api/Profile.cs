@@ -64,7 +64,7 @@ namespace rfid.api
 		/// Set from outside this class; every reader call and every ThrowException call passes this
 		/// handle, so it must identify an open reader connection before any method here is used.
 		/// </summary>
-		internal nint m_hReaderManagementHandle;
+		internal IntPtr m_hReaderManagementHandle;
 		internal RfidApi4Abstract m_rfidApi4Abstract;
 		
 		/// <summary>
@@ -130,7 +130,7 @@ namespace rfid.api
 		    }
 			
 			// Export Profile to reader
-			RFIDResults result = ( RFIDResults ) m_rfidApi4Abstract.ExportProfileToReader( m_hReaderManagementHandle, profileName, profilePath, activation);		
+			RFIDResults result = m_rfidApi4Abstract.ExportProfileToReader( m_hReaderManagementHandle, profileName, profilePath, activation);		
 			// Any code other than RFID_API_SUCCESS becomes an exception, so this method either
 			// completes or throws and never reports failure through a return value.
 			if ( result != RFIDResults.RFID_API_SUCCESS )
@@ -185,7 +185,7 @@ namespace rfid.api
 		    }
 			
 			// Import Profile from reader
-			RFIDResults result = ( RFIDResults ) m_rfidApi4Abstract.ImportProfileFromReader( m_hReaderManagementHandle, profileName, profilePath );		
+			RFIDResults result = m_rfidApi4Abstract.ImportProfileFromReader( m_hReaderManagementHandle, profileName, profilePath );		
 			// On failure nothing more is done here; whether the target file was partly written
 			// depends on ImportProfileFromReader.
 			if ( result != RFIDResults.RFID_API_SUCCESS )
@@ -209,7 +209,7 @@ namespace rfid.api
 			// that array.
 			activeProfileIndex = 0;
 			// Get profile list from reader
-			RFIDResults result = ( RFIDResults ) m_rfidApi4Abstract.GetProfileList( m_hReaderManagementHandle, ref profilesList, ref activeProfileIndex );		
+			RFIDResults result = m_rfidApi4Abstract.GetProfileList( m_hReaderManagementHandle, ref profilesList, ref activeProfileIndex );		
 			if ( result != RFIDResults.RFID_API_SUCCESS )
 			{
 				// On a failed call this throws, so callers never receive the initial null list or
@@ -248,7 +248,7 @@ namespace rfid.api
 		    }
 			
 			// Assign a Profile as active
-			RFIDResults result = ( RFIDResults ) m_rfidApi4Abstract.SetActiveProfile( m_hReaderManagementHandle, profileName );		
+			RFIDResults result = m_rfidApi4Abstract.SetActiveProfile( m_hReaderManagementHandle, profileName );		
 			// Success means the reader accepted the name; the array from GetList is not consulted
 			// here first.
 			if ( result != RFIDResults.RFID_API_SUCCESS )
@@ -282,7 +282,7 @@ namespace rfid.api
 		    }
 			
 			// Deletes a profile in the repository
-			RFIDResults result = ( RFIDResults ) m_rfidApi4Abstract.DeleteProfile( m_hReaderManagementHandle, profileName );		
+			RFIDResults result = m_rfidApi4Abstract.DeleteProfile( m_hReaderManagementHandle, profileName );		
 			if ( result != RFIDResults.RFID_API_SUCCESS )
 			{
 				ProcessErrorCode.ThrowException( m_hReaderManagementHandle, "Delete", result, true, m_rfidApi4Abstract ); 
