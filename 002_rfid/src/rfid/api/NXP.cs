@@ -671,18 +671,18 @@ namespace rfid.api
             /// These fields are internal so other code in the assembly can read them directly as
             /// well as through the properties.
             /// </summary>
-            internal uint m_nAccessword;
+            internal uint m_nAccessPassword;
             internal ushort m_NXPChangeConfigWord;
 
             public uint AccessPassword
             {
                 get
                 {
-                    return m_nAccessword;
+                    return m_nAccessPassword;
                 }
                 set
                 {
-                    m_nAccessword = value;
+                    m_nAccessPassword = value;
                 }
             }
             /// <summary>
