@@ -107,9 +107,6 @@ namespace rfid.api
         /// </summary>
         public void Add(ZoneConfig zoneConfig)
         {
-            // This copy is not used afterwards; the caller's object is both sent and stored.
-            ZoneConfig zone = new ZoneConfig(zoneConfig.ZoneId, zoneConfig.ZoneName, zoneConfig.AntennaConfig, zoneConfig.ZoneAntennaConfig);
-
             //Add Zone 
             RFIDResults result = CAPIAccess.AddZone(m_hReaderHandle, zoneConfig.m_ZoneId, zoneConfig);
             
