@@ -92,8 +92,8 @@ namespace rfid.api
         {
             for (int i = 0; i < ZoneIds.Length; i++)
             {
-                ZoneInfo ZoneInfo = new ZoneInfo(ZoneIds[i], null);
-                m_nZoneInfoList.Add(ZoneInfo);
+                ZoneInfo zoneInfo = new ZoneInfo(ZoneIds[i], null);
+                m_nZoneInfoList.Add(zoneInfo);
             }
         }
         /// <summary>
