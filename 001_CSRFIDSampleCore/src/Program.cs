@@ -1041,10 +1041,10 @@ namespace CS_RFIDSampleCore
             }
             filter.TagPattern = new byte[tagPatternByteSize];
             Console.WriteLine(" Enter Tag Pattern ");
-            string input1 = Console.ReadLine();
+            string patternText = Console.ReadLine();
             // The hex entry must be exactly two characters per byte. An odd length is truncated by
             // the division, so "ABC" counts as 1 byte.
-            if (input1.Length / 2 != tagPatternByteSize)
+            if (patternText.Length / 2 != tagPatternByteSize)
             {
                 Console.WriteLine("Tag Pattern BitCount and Tag Pattern lenght did not match!");
                 return;
@@ -1053,7 +1053,7 @@ namespace CS_RFIDSampleCore
             {
                 for (i = 0; i < tagPatternByteSize; i++)
                 {
-                    string sValue = input1.Substring(i * 2, 2);
+                    string sValue = patternText.Substring(i * 2, 2);
                     filter.TagPattern[i] = Convert.ToByte(sValue, 16);
                 }
             }
@@ -1276,7 +1276,7 @@ namespace CS_RFIDSampleCore
         #region AddAccessFilter
         bool AddAccessFilter()
         {
-            string input1,input2;
+            string patternText,maskText;
             UInt32 accessFilterByteSize = 0;
             AccessFilter = new rfid.api.AccessFilter();
             AccessFilter.TagPatternA = new rfid.api.TagPatternBase();
@@ -1308,13 +1308,13 @@ namespace CS_RFIDSampleCore
                 accessFilterByteSize = accessFilterByteSize / 8;
                 AccessFilter.TagPatternA.TagPattern = new byte[accessFilterByteSize];
                 Console.WriteLine("Enter Tag Pattern ");
-                input1 = Console.ReadLine();
+                patternText = Console.ReadLine();
                 // Reads two hex characters per byte. An entry shorter than 2 *
                 // accessFilterByteSize makes Substring throw, and the catch below then reports
                 // that the filter was not set.
                 for (int i = 0; i < accessFilterByteSize; i++)
                 {
-                    string sValue = input1.Substring(i * 2, 2);
+                    string sValue = patternText.Substring(i * 2, 2);
                     AccessFilter.TagPatternA.TagPattern[i] = Convert.ToByte(sValue, 16);
                 }
                 Console.WriteLine("Enter tagMaskLength in Bits");
@@ -1325,10 +1325,10 @@ namespace CS_RFIDSampleCore
                 accessFilterByteSize = accessFilterByteSize / 8;
                 AccessFilter.TagPatternA.TagMask = new byte[accessFilterByteSize];
                 Console.WriteLine("Enter tagMask ");
-                input2 = Console.ReadLine();
+                maskText = Console.ReadLine();
                 for (int i = 0; i < accessFilterByteSize; i++)
                 {
-                    string sValue = input2.Substring(i * 2, 2);
+                    string sValue = maskText.Substring(i * 2, 2);
                     AccessFilter.TagPatternA.TagMask[i] = Convert.ToByte(sValue, 16);
                 }
                 AccessFilter.MatchPattern = rfid.api.MATCH_PATTERN.A;
@@ -1404,7 +1404,7 @@ namespace CS_RFIDSampleCore
         #region WriteTagsWithAccessFilter
         void WriteTagsWithAccessFilter()
         {
-            string input1,input2;
+            string dataText,byteText;
             UInt32 successCount=0;
             UInt32 failureCount = 0;
             rfid.api.TagAccess.WriteAccessParams writeParam = new rfid.api.TagAccess.WriteAccessParams();
@@ -1431,12 +1431,12 @@ namespace CS_RFIDSampleCore
             // twice that many characters, otherwise Substring throws, and that is not caught here.
             writeParam.WriteDataLength = Convert.ToUInt32(Console.ReadLine());
             Console.WriteLine("Enter data to be written ");
-            input1 = Console.ReadLine();
+            dataText = Console.ReadLine();
             writeParam.WriteData = new byte[writeParam.WriteDataLength];
             for (int i = 0; i < writeParam.WriteDataLength; i++)
             {
-                input2 = input1.Substring(i * 2, 2);
-                writeParam.WriteData[i] = Convert.ToByte(input2, 16);
+                byteText = dataText.Substring(i * 2, 2);
+                writeParam.WriteData[i] = Convert.ToByte(byteText, 16);
             }
             try
             {
