@@ -104,9 +104,9 @@ namespace CS_RFIDSampleCore
             // Main menu loop. Exceptions from a submenu are caught here and printed, and the menu
             // is shown again. Only option 7 disconnects and leaves the loop.
             int input = 0;          
-            Boolean quit = true;
+            Boolean showMenu = true;
             
-            while (quit)
+            while (showMenu)
             {
                 Console.WriteLine("..................................................");
                 Console.WriteLine("Welcome to RFID API4 .NET Standard Sample Application");
@@ -145,7 +145,7 @@ namespace CS_RFIDSampleCore
                         case 7:
                             // The only place that closes the reader connection before the program
                             // ends.
-                            quit = false;
+                            showMenu = false;
                             rfidReader.Disconnect();
                             break;                       
                     }
@@ -161,8 +161,8 @@ namespace CS_RFIDSampleCore
         void RegionConfiguration()
         {
             Int16 regionMenuInput = 0;
-            Boolean exit = true;
-            while (exit)
+            Boolean showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("-----------------------------------------------");
                 Console.WriteLine("----Region Configuration Sub Menu----");
@@ -279,7 +279,7 @@ namespace CS_RFIDSampleCore
                         ChannelsStatus();
                         break;
                     default:
-                        exit = false;
+                        showMenu = false;
                         break;
                 }
             }           
@@ -676,8 +676,8 @@ namespace CS_RFIDSampleCore
         {
             int portNumber;            
             Int16 GPOInput = 0;
-            Boolean quit = true;
-            while (quit)
+            Boolean showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetGPOState");
@@ -709,7 +709,7 @@ namespace CS_RFIDSampleCore
                                 Console.WriteLine("GPOEnable= FALSE");
                             break;
                         default:
-                            quit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -743,12 +743,12 @@ namespace CS_RFIDSampleCore
         void ConfigureAntenna()
         {
             Int16 antennaID;            
-            Boolean exit = true;
+            Boolean showMenu = true;
             rfid.api.Antennas.Config AntennaConfig = null;
             Int16 antennaInput = 0;
             Console.WriteLine("Enter AntennaID");
             antennaID = Convert.ToInt16(Console.ReadLine());
-            while (exit)
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetAntennaConfig");
@@ -791,7 +791,7 @@ namespace CS_RFIDSampleCore
                             Console.WriteLine("TransmitFrequencyIndex={0}", AntennaConfig.TransmitFrequencyIndex);                            
                             break;
                         default:
-                            exit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -810,12 +810,12 @@ namespace CS_RFIDSampleCore
         void ConfigureRFMode()
         {
             Int16 antennaID;            
-            Boolean exit = true;
+            Boolean showMenu = true;
             rfid.api.Antennas.RFMode modeConfig;
             Int16 input = 0;
             Console.WriteLine("Enter AntennaID");
             antennaID = Convert.ToInt16(Console.ReadLine());
-            while (exit)
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetRFMode");
@@ -857,7 +857,7 @@ namespace CS_RFIDSampleCore
                             }
                             break;
                         default:
-                            exit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -1557,11 +1557,11 @@ namespace CS_RFIDSampleCore
         #region AccessOperation With AccessFilter
         void AccessOperationWithAccessFilter()
         {
-            Boolean quit = true;
+            Boolean showMenu = true;
             // The operations menu opens only when an access filter was built. If AddAccessFilter
-            // returns false, quit is false and the loop is skipped.
-            quit = AddAccessFilter();            
-            while (quit)
+            // returns false, showMenu is false and the loop is skipped.
+            showMenu = AddAccessFilter();            
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1587,7 +1587,7 @@ namespace CS_RFIDSampleCore
                         KillTagsWithAccessFilter();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1599,11 +1599,11 @@ namespace CS_RFIDSampleCore
         {
             Int16 input;
 
-            Boolean quit = true;
+            Boolean showMenu = true;
            
             Console.WriteLine("Enter TagID ");          
             tagID = Console.ReadLine();
-            while (quit)
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1628,7 +1628,7 @@ namespace CS_RFIDSampleCore
                         KillTagsWithEPCID();
                         break;                    
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1639,8 +1639,8 @@ namespace CS_RFIDSampleCore
         void InventoryFilterOption()
         {
             int input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1657,7 +1657,7 @@ namespace CS_RFIDSampleCore
                         RemovePrefilter();
                         break;
                     case 3:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1671,8 +1671,8 @@ namespace CS_RFIDSampleCore
         void ConfigurationMenu()
         {
             int input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Configuration Sub Menu---");                
@@ -1701,7 +1701,7 @@ namespace CS_RFIDSampleCore
                         ConfigureRFMode();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1710,8 +1710,8 @@ namespace CS_RFIDSampleCore
         void InventoryMenu()
         {
             Int16 input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Inventory Sub Menu----");
@@ -1733,7 +1733,7 @@ namespace CS_RFIDSampleCore
                         InventoryFilterOption();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1742,8 +1742,8 @@ namespace CS_RFIDSampleCore
         public void AccessMenu()
         {
             Int16 input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Access Sub Menu----");
@@ -1760,7 +1760,7 @@ namespace CS_RFIDSampleCore
                         AccessOperationWithAccessFilter();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
