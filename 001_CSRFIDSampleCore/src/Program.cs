@@ -762,10 +762,9 @@ namespace CS_RFIDSampleCore
                     {
                         case 1:
                             AntennaConfig = new rfid.api.Antennas.Config();
-                            int i = 0;
                             // The result of GetLength is discarded. This line only reads the
                             // capability and does not change the configuration.
-                            rfidReader.ReaderCapabilities.ReceiveSensitivityValues.GetLength(i);
+                            rfidReader.ReaderCapabilities.ReceiveSensitivityValues.GetLength(0);
 
                             Console.WriteLine("Enter ReceiveSensitivityIndex  value ");
                             AntennaConfig.ReceiveSensitivityIndex = Convert.ToUInt16(Console.ReadLine());
@@ -878,8 +877,6 @@ namespace CS_RFIDSampleCore
             Console.WriteLine("simple inventory started");
             InventoryComplete = new AutoResetEvent(false);
             InventoryComplete.Reset();           
-            rfid.api.TriggerInfo triggerInfo = new rfid.api.TriggerInfo();
-            rfid.api.TagData myTag = new rfid.api.TagData();
 
             // Runs an inventory for about one second, stops it, then drains the tags collected
             // during that window.
