@@ -1881,16 +1881,16 @@ namespace CS_RFIDSampleCore
 		}
 		else if(args.Length==1)
 		{
-			sampleObj.comport=args[0].ToString();						
+			sampleObj.comport=args[0];						
 			sampleObj.baudrate = rfid.api.SUPPORTED_BAUDRATE.BAUD_DEFAULT;
 		}
 		else if(args.Length==2)
 		{
-			sampleObj.comport=args[0].ToString();
+			sampleObj.comport=args[0];
 			rfid.api.SUPPORTED_BAUDRATE baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_DEFAULT;
 			// Unlike the interactive path, an invalid baud-rate argument is not caught and ends
 			// the program with an exception.
-			var value = Int32.Parse(args[1].ToString());
+			var value = Int32.Parse(args[1]);
 			switch (value)
 			{
 				case 115200:
