@@ -29,7 +29,7 @@ namespace CS_RFIDSampleCore
         /// </summary>
         public void ConnectToReader()
         {
-            // Port 5084 and readerPort are passed as given.
+            // readerPort goes in as the port and 5084 as the connection timeout in milliseconds.
             rfidReader = new rfid.api.RFIDReader(hostName, readerPort, 5084);
             try
             {                
@@ -1381,7 +1381,7 @@ namespace CS_RFIDSampleCore
                 if(successCount>0)
                 {
                     // Tag data is taken only when at least one tag was read successfully.
-                    // GetReadTags waits up to 1000 ms for queued tags.
+                    // GetReadTags takes up to 1000 queued tags.
                     rfid.api.TagData[] myTags = rfidReader.Actions.GetReadTags(1000);
                     if (myTags != null)
                     {
