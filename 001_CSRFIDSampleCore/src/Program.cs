@@ -991,12 +991,12 @@ namespace CS_RFIDSampleCore
             rfid.api.TriggerInfo triggerInfo = new rfid.api.TriggerInfo();
             triggerInfo.StartTrigger.Type = rfid.api.START_TRIGGER_TYPE.START_TRIGGER_TYPE_PERIODIC;
             triggerInfo.StopTrigger.Type = rfid.api.STOP_TRIGGER_TYPE.STOP_TRIGGER_TYPE_DURATION;
-            DateTime tagTime = DateTime.UtcNow;
+            DateTime now = DateTime.UtcNow;
             // Per the trigger setup: the first cycle starts 3 s from now, a new cycle begins every
             // 2000 ms, and each lasts 1000 ms. The 6000 ms sleep therefore covers about two cycles
             // (starting at 3 s and 5 s) before Stop.
             triggerInfo.StartTrigger.Periodic.Period = 2000;
-            triggerInfo.StartTrigger.Periodic.StartTime = tagTime.AddSeconds(3);
+            triggerInfo.StartTrigger.Periodic.StartTime = now.AddSeconds(3);
             triggerInfo.StopTrigger.Duration = 1000;
             // Tags are reported once at least one tag has been seen.
             triggerInfo.TagReportTrigger = 1;
