@@ -29,7 +29,7 @@ namespace CS_RFIDSampleCore
         /// </summary>
         public void ConnectToReader()
         {
-            // Port 5084 and readerPort are passed as given.
+            // readerPort goes in as the port and 5084 as the connection timeout in milliseconds.
             rfidReader = new rfid.api.RFIDReader(hostName, readerPort, 5084);
             try
             {                
@@ -104,9 +104,9 @@ namespace CS_RFIDSampleCore
             // Main menu loop. Exceptions from a submenu are caught here and printed, and the menu
             // is shown again. Only option 7 disconnects and leaves the loop.
             int input = 0;          
-            Boolean quit = true;
+            Boolean showMenu = true;
             
-            while (quit)
+            while (showMenu)
             {
                 Console.WriteLine("..................................................");
                 Console.WriteLine("Welcome to RFID API4 .NET Standard Sample Application");
@@ -145,7 +145,7 @@ namespace CS_RFIDSampleCore
                         case 7:
                             // The only place that closes the reader connection before the program
                             // ends.
-                            quit = false;
+                            showMenu = false;
                             rfidReader.Disconnect();
                             break;                       
                     }
@@ -161,8 +161,8 @@ namespace CS_RFIDSampleCore
         void RegionConfiguration()
         {
             Int16 regionMenuInput = 0;
-            Boolean exit = true;
-            while (exit)
+            Boolean showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("-----------------------------------------------");
                 Console.WriteLine("----Region Configuration Sub Menu----");
@@ -279,7 +279,7 @@ namespace CS_RFIDSampleCore
                         ChannelsStatus();
                         break;
                     default:
-                        exit = false;
+                        showMenu = false;
                         break;
                 }
             }           
@@ -676,8 +676,8 @@ namespace CS_RFIDSampleCore
         {
             int portNumber;            
             Int16 GPOInput = 0;
-            Boolean quit = true;
-            while (quit)
+            Boolean showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetGPOState");
@@ -709,7 +709,7 @@ namespace CS_RFIDSampleCore
                                 Console.WriteLine("GPOEnable= FALSE");
                             break;
                         default:
-                            quit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -743,12 +743,12 @@ namespace CS_RFIDSampleCore
         void ConfigureAntenna()
         {
             Int16 antennaID;            
-            Boolean exit = true;
+            Boolean showMenu = true;
             rfid.api.Antennas.Config AntennaConfig = null;
             Int16 antennaInput = 0;
             Console.WriteLine("Enter AntennaID");
             antennaID = Convert.ToInt16(Console.ReadLine());
-            while (exit)
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetAntennaConfig");
@@ -762,10 +762,9 @@ namespace CS_RFIDSampleCore
                     {
                         case 1:
                             AntennaConfig = new rfid.api.Antennas.Config();
-                            int i = 0;
                             // The result of GetLength is discarded. This line only reads the
                             // capability and does not change the configuration.
-                            rfidReader.ReaderCapabilities.ReceiveSensitivityValues.GetLength(i);
+                            rfidReader.ReaderCapabilities.ReceiveSensitivityValues.GetLength(0);
 
                             Console.WriteLine("Enter ReceiveSensitivityIndex  value ");
                             AntennaConfig.ReceiveSensitivityIndex = Convert.ToUInt16(Console.ReadLine());
@@ -791,7 +790,7 @@ namespace CS_RFIDSampleCore
                             Console.WriteLine("TransmitFrequencyIndex={0}", AntennaConfig.TransmitFrequencyIndex);                            
                             break;
                         default:
-                            exit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -810,12 +809,12 @@ namespace CS_RFIDSampleCore
         void ConfigureRFMode()
         {
             Int16 antennaID;            
-            Boolean exit = true;
+            Boolean showMenu = true;
             rfid.api.Antennas.RFMode modeConfig;
             Int16 input = 0;
             Console.WriteLine("Enter AntennaID");
             antennaID = Convert.ToInt16(Console.ReadLine());
-            while (exit)
+            while (showMenu)
             {
                 Console.WriteLine("----Command Menu----");
                 Console.WriteLine("1. SetRFMode");
@@ -857,7 +856,7 @@ namespace CS_RFIDSampleCore
                             }
                             break;
                         default:
-                            exit = false;
+                            showMenu = false;
                             break;
                     }
                 }
@@ -878,8 +877,6 @@ namespace CS_RFIDSampleCore
             Console.WriteLine("simple inventory started");
             InventoryComplete = new AutoResetEvent(false);
             InventoryComplete.Reset();           
-            rfid.api.TriggerInfo triggerInfo = new rfid.api.TriggerInfo();
-            rfid.api.TagData myTag = new rfid.api.TagData();
 
             // Runs an inventory for about one second, stops it, then drains the tags collected
             // during that window.
@@ -994,12 +991,12 @@ namespace CS_RFIDSampleCore
             rfid.api.TriggerInfo triggerInfo = new rfid.api.TriggerInfo();
             triggerInfo.StartTrigger.Type = rfid.api.START_TRIGGER_TYPE.START_TRIGGER_TYPE_PERIODIC;
             triggerInfo.StopTrigger.Type = rfid.api.STOP_TRIGGER_TYPE.STOP_TRIGGER_TYPE_DURATION;
-            DateTime tagTime = DateTime.UtcNow;
+            DateTime now = DateTime.UtcNow;
             // Per the trigger setup: the first cycle starts 3 s from now, a new cycle begins every
             // 2000 ms, and each lasts 1000 ms. The 6000 ms sleep therefore covers about two cycles
             // (starting at 3 s and 5 s) before Stop.
             triggerInfo.StartTrigger.Periodic.Period = 2000;
-            triggerInfo.StartTrigger.Periodic.StartTime = tagTime.AddSeconds(3);
+            triggerInfo.StartTrigger.Periodic.StartTime = now.AddSeconds(3);
             triggerInfo.StopTrigger.Duration = 1000;
             // Tags are reported once at least one tag has been seen.
             triggerInfo.TagReportTrigger = 1;
@@ -1041,10 +1038,10 @@ namespace CS_RFIDSampleCore
             }
             filter.TagPattern = new byte[tagPatternByteSize];
             Console.WriteLine(" Enter Tag Pattern ");
-            string input1 = Console.ReadLine();
+            string patternText = Console.ReadLine();
             // The hex entry must be exactly two characters per byte. An odd length is truncated by
             // the division, so "ABC" counts as 1 byte.
-            if (input1.Length / 2 != tagPatternByteSize)
+            if (patternText.Length / 2 != tagPatternByteSize)
             {
                 Console.WriteLine("Tag Pattern BitCount and Tag Pattern lenght did not match!");
                 return;
@@ -1053,7 +1050,7 @@ namespace CS_RFIDSampleCore
             {
                 for (i = 0; i < tagPatternByteSize; i++)
                 {
-                    string sValue = input1.Substring(i * 2, 2);
+                    string sValue = patternText.Substring(i * 2, 2);
                     filter.TagPattern[i] = Convert.ToByte(sValue, 16);
                 }
             }
@@ -1276,7 +1273,7 @@ namespace CS_RFIDSampleCore
         #region AddAccessFilter
         bool AddAccessFilter()
         {
-            string input1,input2;
+            string patternText,maskText;
             UInt32 accessFilterByteSize = 0;
             AccessFilter = new rfid.api.AccessFilter();
             AccessFilter.TagPatternA = new rfid.api.TagPatternBase();
@@ -1308,13 +1305,13 @@ namespace CS_RFIDSampleCore
                 accessFilterByteSize = accessFilterByteSize / 8;
                 AccessFilter.TagPatternA.TagPattern = new byte[accessFilterByteSize];
                 Console.WriteLine("Enter Tag Pattern ");
-                input1 = Console.ReadLine();
+                patternText = Console.ReadLine();
                 // Reads two hex characters per byte. An entry shorter than 2 *
                 // accessFilterByteSize makes Substring throw, and the catch below then reports
                 // that the filter was not set.
                 for (int i = 0; i < accessFilterByteSize; i++)
                 {
-                    string sValue = input1.Substring(i * 2, 2);
+                    string sValue = patternText.Substring(i * 2, 2);
                     AccessFilter.TagPatternA.TagPattern[i] = Convert.ToByte(sValue, 16);
                 }
                 Console.WriteLine("Enter tagMaskLength in Bits");
@@ -1325,10 +1322,10 @@ namespace CS_RFIDSampleCore
                 accessFilterByteSize = accessFilterByteSize / 8;
                 AccessFilter.TagPatternA.TagMask = new byte[accessFilterByteSize];
                 Console.WriteLine("Enter tagMask ");
-                input2 = Console.ReadLine();
+                maskText = Console.ReadLine();
                 for (int i = 0; i < accessFilterByteSize; i++)
                 {
-                    string sValue = input2.Substring(i * 2, 2);
+                    string sValue = maskText.Substring(i * 2, 2);
                     AccessFilter.TagPatternA.TagMask[i] = Convert.ToByte(sValue, 16);
                 }
                 AccessFilter.MatchPattern = rfid.api.MATCH_PATTERN.A;
@@ -1384,7 +1381,7 @@ namespace CS_RFIDSampleCore
                 if(successCount>0)
                 {
                     // Tag data is taken only when at least one tag was read successfully.
-                    // GetReadTags waits up to 1000 ms for queued tags.
+                    // GetReadTags takes up to 1000 queued tags.
                     rfid.api.TagData[] myTags = rfidReader.Actions.GetReadTags(1000);
                     if (myTags != null)
                     {
@@ -1404,7 +1401,7 @@ namespace CS_RFIDSampleCore
         #region WriteTagsWithAccessFilter
         void WriteTagsWithAccessFilter()
         {
-            string input1,input2;
+            string dataText,byteText;
             UInt32 successCount=0;
             UInt32 failureCount = 0;
             rfid.api.TagAccess.WriteAccessParams writeParam = new rfid.api.TagAccess.WriteAccessParams();
@@ -1431,12 +1428,12 @@ namespace CS_RFIDSampleCore
             // twice that many characters, otherwise Substring throws, and that is not caught here.
             writeParam.WriteDataLength = Convert.ToUInt32(Console.ReadLine());
             Console.WriteLine("Enter data to be written ");
-            input1 = Console.ReadLine();
+            dataText = Console.ReadLine();
             writeParam.WriteData = new byte[writeParam.WriteDataLength];
             for (int i = 0; i < writeParam.WriteDataLength; i++)
             {
-                input2 = input1.Substring(i * 2, 2);
-                writeParam.WriteData[i] = Convert.ToByte(input2, 16);
+                byteText = dataText.Substring(i * 2, 2);
+                writeParam.WriteData[i] = Convert.ToByte(byteText, 16);
             }
             try
             {
@@ -1557,11 +1554,11 @@ namespace CS_RFIDSampleCore
         #region AccessOperation With AccessFilter
         void AccessOperationWithAccessFilter()
         {
-            Boolean quit = true;
+            Boolean showMenu = true;
             // The operations menu opens only when an access filter was built. If AddAccessFilter
-            // returns false, quit is false and the loop is skipped.
-            quit = AddAccessFilter();            
-            while (quit)
+            // returns false, showMenu is false and the loop is skipped.
+            showMenu = AddAccessFilter();            
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1587,7 +1584,7 @@ namespace CS_RFIDSampleCore
                         KillTagsWithAccessFilter();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1599,11 +1596,11 @@ namespace CS_RFIDSampleCore
         {
             Int16 input;
 
-            Boolean quit = true;
+            Boolean showMenu = true;
            
             Console.WriteLine("Enter TagID ");          
             tagID = Console.ReadLine();
-            while (quit)
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1628,7 +1625,7 @@ namespace CS_RFIDSampleCore
                         KillTagsWithEPCID();
                         break;                    
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1639,8 +1636,8 @@ namespace CS_RFIDSampleCore
         void InventoryFilterOption()
         {
             int input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Command Menu----");
@@ -1657,7 +1654,7 @@ namespace CS_RFIDSampleCore
                         RemovePrefilter();
                         break;
                     case 3:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1671,8 +1668,8 @@ namespace CS_RFIDSampleCore
         void ConfigurationMenu()
         {
             int input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Configuration Sub Menu---");                
@@ -1701,7 +1698,7 @@ namespace CS_RFIDSampleCore
                         ConfigureRFMode();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1710,8 +1707,8 @@ namespace CS_RFIDSampleCore
         void InventoryMenu()
         {
             Int16 input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Inventory Sub Menu----");
@@ -1733,7 +1730,7 @@ namespace CS_RFIDSampleCore
                         InventoryFilterOption();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1742,8 +1739,8 @@ namespace CS_RFIDSampleCore
         public void AccessMenu()
         {
             Int16 input = 0;
-            bool quit = true;
-            while (quit)
+            bool showMenu = true;
+            while (showMenu)
             {
                 Console.WriteLine("");
                 Console.WriteLine("----Access Sub Menu----");
@@ -1760,7 +1757,7 @@ namespace CS_RFIDSampleCore
                         AccessOperationWithAccessFilter();
                         break;
                     default:
-                        quit = false;
+                        showMenu = false;
                         break;
                 }
             }
@@ -1884,16 +1881,16 @@ namespace CS_RFIDSampleCore
 		}
 		else if(args.Length==1)
 		{
-			sampleObj.comport=args[0].ToString();						
+			sampleObj.comport=args[0];						
 			sampleObj.baudrate = rfid.api.SUPPORTED_BAUDRATE.BAUD_DEFAULT;
 		}
 		else if(args.Length==2)
 		{
-			sampleObj.comport=args[0].ToString();
+			sampleObj.comport=args[0];
 			rfid.api.SUPPORTED_BAUDRATE baud = rfid.api.SUPPORTED_BAUDRATE.BAUD_DEFAULT;
 			// Unlike the interactive path, an invalid baud-rate argument is not caught and ends
 			// the program with an exception.
-			var value = Int32.Parse(args[1].ToString());
+			var value = Int32.Parse(args[1]);
 			switch (value)
 			{
 				case 115200:
