@@ -771,8 +771,8 @@ namespace Zebra.NGE.API
                     ((RegulatorRegion)paramValue).regionIdx = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_HARDWARE_VERSION:
-                case 1034:
-                case 1035:
+                case Parameters.BIN_PARAM_CFG_HH_OR_FIXED_MODE:
+                case Parameters.BIN_PARAM_CFG_OVER_TEMP_PROTECT:
                     ((ValueObject)paramValue).ByteValue = thisPacket.payload[index];
                     break;
                 case NGEConstants.NGE_PARAM_OEM_RESERVED0:
@@ -783,28 +783,28 @@ namespace Zebra.NGE.API
                 case NGEConstants.NGE_PARAM_OEM_RESERVED5:
                     ((Value)paramValue).value = thisPacket.payload[index];
                     break;
-                case 1038:
-                case 1039:
-                case 1040:
-                case 1041:
-                case 1043:
-                case 1044:
+                case Parameters.BIN_PARAM_CFG_DEFAULT_INTERFACE:
+                case Parameters.BIN_PARAM_CFG_BOOT_COUNT:
+                case Parameters.BIN_PARAM_CFG_SERIAL_NUMBER:
+                case Parameters.BIN_PARAM_CFG_RCI_START:
+                case Parameters.BIN_PARAM_CFG_CLI_LOCK:
+                case Parameters.BIN_PARAM_CFG_SLEEP_DEPTH:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
-                case 1032:
-                case 1033:
+                case Parameters.BIN_PARAM_CFG_ANTCNCT_THRESH:
+                case Parameters.BIN_PARAM_CFG_RX_GAIN:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_USER_NVM:
                     ((UserNVM)paramValue).value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
-                case 1037:
-                case 1042:
+                case Parameters.BIN_PARAM_CFG_ELEV_COMP:
+                case Parameters.BIN_PARAM_CFG_UART0_SETTINGS:
                     break;
-                case 1280:
-                case 1281:
-                case 1282:
-                case 1283:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_HI:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_HI:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_GPIO_DIRECTION:
@@ -1655,8 +1655,8 @@ namespace Zebra.NGE.API
                         payload.Add((byte)(_paramValue & 0xFF));
                         break;
                     }
-                case 1032:
-                case 1033:
+                case Parameters.BIN_PARAM_CFG_ANTCNCT_THRESH:
+                case Parameters.BIN_PARAM_CFG_RX_GAIN:
                     {
                         ushort _paramValue = (ushort)paramValue;
                         payload.Add((byte)((paramID & 0xFF00) >> 8));
@@ -1666,9 +1666,9 @@ namespace Zebra.NGE.API
                         break;
                     }
                 case NGEConstants.NGE_PARAM_HARDWARE_VERSION:
-                case 1034:
-                case 1035:
-                case 1037:
+                case Parameters.BIN_PARAM_CFG_HH_OR_FIXED_MODE:
+                case Parameters.BIN_PARAM_CFG_OVER_TEMP_PROTECT:
+                case Parameters.BIN_PARAM_CFG_ELEV_COMP:
                     {
                         // Only the low byte of these values is sent, so values above 255 are
                         // truncated.
@@ -1678,10 +1678,10 @@ namespace Zebra.NGE.API
                         payload.Add((byte)((_paramValue) & 0xFF));
                         break;
                     }
-                case 1280:
-                case 1281:
-                case 1282:
-                case 1283:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_HI:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_HI:
                     {
                         ushort _paramValue = (ushort)paramValue;
                         payload.Add((byte)((paramID & 0xFF00) >> 8));
