@@ -993,7 +993,7 @@ namespace Zebra.NGE.API
                         break;
 
                     }
-                case 57344:
+                case Parameters.BIN_PARAM_DB_GET_N_TAGS_DELAY:
                     {
                         byte _paramValue = (byte)paramValue;
                         nGEutil.writeIn16BitValue(paramID, payload);
@@ -1011,7 +1011,7 @@ namespace Zebra.NGE.API
                         payload.Add(_paramValue);
                         break;
                     }
-                case 4347:
+                case Parameters.BIN_PARAM_BLOCK_SIZE:
                     {
                         byte _paramValue = (byte)paramValue;
                         nGEutil.writeIn16BitValue(paramID, payload);
@@ -1585,7 +1585,7 @@ namespace Zebra.NGE.API
                                 payload.Add(_paramValue.Mask[i]);
                             }
                         }
-                        else if ((4352 <= paramID) && (paramID < 4608))
+                        else if ((Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MAX))
                         {
                             ushort[] paramvalue = (ushort[])paramValue;
                             nGEutil.writeIn16BitValue(paramID, payload);
@@ -1597,7 +1597,7 @@ namespace Zebra.NGE.API
                                 nGEutil.writeIn16BitValue(paramvalue[i], payload);
                             }
                         }
-                        else if ((49152 <= paramID) && (paramID < 49168))
+                        else if ((Parameters.BIN_PARAM_STAT_PER_ANT <= paramID) && (paramID < Parameters.BIN_PARAM_STAT_IDENTIFICATION_COUNT))
                         {
                             uint _paramValue = (uint)paramValue;
                             nGEutil.writeIn16BitValue(paramID, payload);
@@ -1827,11 +1827,11 @@ namespace Zebra.NGE.API
                     }
                 case NGEConstants.NGE_PARAM_TX_PWR:
                 case NGEConstants.NGE_PARAM_TX_FREQUENCY:
-                case 51201:
-                case 51202:
-                case 51203:
-                case 51204:
-                case 51205:
+                case Parameters.BIN_PARAM_STAT_PA_TEMP_HI_COUNT:
+                case Parameters.BIN_PARAM_STAT_PA_TEMP_CRIT_COUNT:
+                case Parameters.BIN_PARAM_STAT_DATABASE_WARN_COUNT:
+                case Parameters.BIN_PARAM_STAT_DATABASE_ERR_COUNT:
+                case Parameters.BIN_PARAM_STAT_GPI_COUNT:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_INV_RSSI_FILT_ENABLE:
@@ -1860,7 +1860,7 @@ namespace Zebra.NGE.API
                         _paramValue.Dbv = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     }
                     break;
-                case 8:
+                case Parameters.BIN_PARAM_FPGA_VER:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
@@ -1895,7 +1895,7 @@ namespace Zebra.NGE.API
                        }
                     break;
 
-                case 57344:
+                case Parameters.BIN_PARAM_DB_GET_N_TAGS_DELAY:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.ByteValue = thisPacket.payload[index++];
@@ -1963,7 +1963,7 @@ namespace Zebra.NGE.API
                     }
                     break;
 
-                case 4347:
+                case Parameters.BIN_PARAM_BLOCK_SIZE:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.ByteValue = thisPacket.payload[index++];
@@ -2422,7 +2422,7 @@ namespace Zebra.NGE.API
                             var _paramValue = (ValueObject)paramValue;
                             _paramValue.Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                         }
-                        else if ((4352 <= paramID) && (paramID < 4608))
+                        else if ((Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MAX))
                         {
                             List<ushort> _paramValue = (List<ushort>)paramValue;
                             _paramValue.Add(nGEutil.readIn16BitValue(thisPacket.payload, ref index));
@@ -2438,7 +2438,7 @@ namespace Zebra.NGE.API
                                 _paramValue.Add(nGEutil.readIn16BitValue(thisPacket.payload, ref index));
                             }
                         }
-                        else if ((8960 <= paramID) && (paramID < 9087))
+                        else if ((Parameters.BIN_PARAM_AAR_ECHO_INFO_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_AAR_ECHO_INFO_MAX))
                         {
                             AAREchoResults _paramValue = (AAREchoResults)paramValue;
                             // The layout is fixed at 14 records of port(1) + three signed 16-bit
