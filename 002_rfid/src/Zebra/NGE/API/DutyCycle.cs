@@ -35,11 +35,10 @@ namespace Zebra.NGE.API
 		{
             // Parameter 8194 selects the duty cycle on the reader; Get and Set must use the same
             // number.
-            ushort param = 8194;
 			try
 			{
                 // The reader's answer is written into the passed object, not into this instance.
-                cmd.NGE_getParam(param, dutyCycle);
+                cmd.NGE_getParam(Parameters.BIN_PARAM_DUTY_CYCLE, dutyCycle);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -64,10 +63,9 @@ namespace Zebra.NGE.API
 			var dutyCycle = new DutyCycle();
 
 			dutyCycle.Percentage = Percentage;
-			ushort param = 8194;
 			try
 			{
-				cmd.NGE_setParam(param, dutyCycle);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_DUTY_CYCLE, dutyCycle);
 			}
 			catch (InvalidUsageException e)
 			{

@@ -70,7 +70,7 @@ namespace Zebra.NGE.API
 			{
 				// Parameter 53251 selects the GPIO start settings; the mask and both hold times
 				// travel in one call.
-				cmd.NGE_setParam(53251, gPIOStart);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_GPIO_START, gPIOStart);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -94,7 +94,7 @@ namespace Zebra.NGE.API
 			{
 				// The caller's object is sent without being checked, so all three fields must
 				// already be set.
-				cmd.NGE_setParam(53251, gPIOStart);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_GPIO_START, gPIOStart);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -117,7 +117,7 @@ namespace Zebra.NGE.API
 			try
 			{
 				// All three fields of gPIOStart are overwritten with the reader's values.
-				cmd.NGE_getParam(53251, gPIOStart);
+				cmd.NGE_getParam(Parameters.BIN_PARAM_GPIO_START, gPIOStart);
 			}
 			catch (InvalidUsageException e)
 			{

@@ -34,7 +34,7 @@ namespace Zebra.NGE.API
                 gpioRead.GpioRdWrt = GpioWrite;
                 // Parameter 53250 is the GPIO read/write setting; every Get and Set in this class
                 // uses it.
-                Cmd.NGE_setParam(53250, gpioRead);
+                Cmd.NGE_setParam(Parameters.BIN_PARAM_GPIO_VAL, gpioRead);
             }
             catch (InvalidUsageException e)
             {
@@ -58,7 +58,7 @@ namespace Zebra.NGE.API
             {
                 // The caller's object is sent as it is, so its GpioRdWrt must already hold the
                 // value to write.
-                Cmd.NGE_setParam(53250, gpioWrite);
+                Cmd.NGE_setParam(Parameters.BIN_PARAM_GPIO_VAL, gpioWrite);
             }
             catch (InvalidUsageException e)
             {
@@ -81,7 +81,7 @@ namespace Zebra.NGE.API
             try
             {
                 // The value read is stored in gpioRead, not in this instance.
-                Cmd.NGE_getParam(53250, gpioRead);
+                Cmd.NGE_getParam(Parameters.BIN_PARAM_GPIO_VAL, gpioRead);
             }
             catch (InvalidUsageException e)
             {

@@ -34,7 +34,7 @@ namespace Zebra.NGE.API
 			{
 				// Parameter 2181 selects the hop logic; Get and both Set overloads use the same
 				// number.
-				cmd.NGE_setParam(2181, hopLogic);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_REG_HOP_LOGIC, hopLogic);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -60,7 +60,7 @@ namespace Zebra.NGE.API
 				// left unchanged.
 				var hopLogic = new HopLogic();
 				hopLogic.Hoplogic = Hoplogic;
-                cmd.NGE_setParam(2181, hopLogic);
+                cmd.NGE_setParam(Parameters.BIN_PARAM_REG_HOP_LOGIC, hopLogic);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -83,7 +83,7 @@ namespace Zebra.NGE.API
 			try
 			{
                 // The result is written into hopLogic, which may or may not be this same instance.
-                cmd.NGE_getParam(2181,hopLogic);
+                cmd.NGE_getParam(Parameters.BIN_PARAM_REG_HOP_LOGIC, hopLogic);
 			}
 			catch (InvalidUsageException e)
 			{

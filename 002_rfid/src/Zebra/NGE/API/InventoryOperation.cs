@@ -88,7 +88,7 @@ namespace Zebra.NGE.API
 			var inventoryOperation = new InventoryOperation();
 			// Inventory instances map onto parameters from 512 upward, so index 3 gives 515. A
 			// negative index wraps silently in the cast; for example -1 gives 511.
-			var invindx = (ushort)(512 + invIndex);
+			var invindx = (ushort)(Parameters.BIN_PARAM_INV_PARAM_MIN + invIndex);
 			inventoryOperation.enable = enable;
 			inventoryOperation.protocol = protocol;
 			// The caller's ConfigurationInfo is stored by reference, not copied field by field.
@@ -110,7 +110,7 @@ namespace Zebra.NGE.API
 		public void Set(int invIndex, byte enable, byte protocol, AccessOpBlockWrite accessOpBlockWrite)
 		{
 			var inventoryOperation = new InventoryOperation();
-			var invindx = (ushort)(512 + invIndex);
+			var invindx = (ushort)(Parameters.BIN_PARAM_INV_PARAM_MIN + invIndex);
 			inventoryOperation.enable = enable;
 			inventoryOperation.protocol = protocol;
 			// Only the block write part is filled; configInfo keeps a fresh default object.
@@ -143,7 +143,7 @@ namespace Zebra.NGE.API
 			// Convert.ToUInt16 throws OverflowException for a negative index or one above 65535,
 			// unlike the plain cast in the other overloads. An index above 65023 passes that check
 			// but still wraps in the ushort cast.
-			var invindx = (ushort)(512 + Convert.ToUInt16(invIndex));
+			var invindx = (ushort)(Parameters.BIN_PARAM_INV_PARAM_MIN + Convert.ToUInt16(invIndex));
 			try
 			{
 				cmd.NGE_setParam(invindx, inventoryOperation);
@@ -171,7 +171,7 @@ namespace Zebra.NGE.API
 		{
 			// Index 0 reads parameter 512; the reader's values overwrite the fields of
 			// inventoryOperation.
-			var invindx = (ushort)(512 + Convert.ToUInt16(invIndex));
+			var invindx = (ushort)(Parameters.BIN_PARAM_INV_PARAM_MIN + Convert.ToUInt16(invIndex));
 			try
 			{
 				cmd.NGE_getParam(invindx, inventoryOperation);

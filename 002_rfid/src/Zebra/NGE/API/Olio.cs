@@ -130,7 +130,7 @@ namespace Zebra.NGE.API
 			// Olio entries map onto parameters from 1024 upward, so index 2 gives 1026.
 			// Convert.ToUInt16 throws OverflowException for a negative index, and indices above
 			// 64511 wrap in the ushort cast.
-			var olioindx = (ushort)(1024 + Convert.ToUInt16(olioIndex));
+			var olioindx = (ushort)(Parameters.BIN_PARAM_OLIO_PARAM_MIN + Convert.ToUInt16(olioIndex));
 			// Each argument already has its target type, so these Convert calls only copy the
 			// values.
 			olio.enabled = Convert.ToUInt16(enabled);
@@ -171,7 +171,7 @@ namespace Zebra.NGE.API
 		{
 			// Uses the same 1024-based mapping as the other overloads, so a given index always
 			// addresses the same entry.
-			var olioindx = (ushort)(1024 + Convert.ToUInt16(olioIndex));
+			var olioindx = (ushort)(Parameters.BIN_PARAM_OLIO_PARAM_MIN + Convert.ToUInt16(olioIndex));
             try
 			{
 				// The caller's object is sent as it is; any field it has not set goes out as zero.
@@ -198,7 +198,7 @@ namespace Zebra.NGE.API
 		/// </param>
 		public void Get(int olioIndex, Olio olio)
 		{
-			var olioindx = (ushort)(1024 + Convert.ToUInt16(olioIndex));
+			var olioindx = (ushort)(Parameters.BIN_PARAM_OLIO_PARAM_MIN + Convert.ToUInt16(olioIndex));
 			try
 			{
 				// The reader's values overwrite every field of olio.

@@ -60,10 +60,9 @@ namespace Zebra.NGE.API
 			// Parameter 4 selects the packet type enable setting; all Get and Set calls in this
 			// class use it. Per the field notes, enable 1 turns the protocols chosen in
 			// packetRespType on and 2 turns them off.
-			ushort param = 4;
 			try
 			{
-				cmd.NGE_setParam(param, packetTypeEnable);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_PACKET_TYPE_ENABLE, packetTypeEnable);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -83,12 +82,11 @@ namespace Zebra.NGE.API
 		/// </param>
 		public void Set(PacketTypeEnable packetTypeEnable)
 		{
-			ushort param = 4;
 			try
 			{
 				// The caller's object is sent unchecked, so its enable field should already be 1
 				// or 2.
-				cmd.NGE_setParam(param, packetTypeEnable);
+				cmd.NGE_setParam(Parameters.BIN_PARAM_PACKET_TYPE_ENABLE, packetTypeEnable);
 			}
 			catch (InvalidUsageException e)
 			{
@@ -108,12 +106,11 @@ namespace Zebra.NGE.API
 		/// </param>
 		public void Get(PacketTypeEnable packetTypeEnable)
 		{
-			ushort param = 4;
 			try
 			{
 				// The reader's current enable value and protocol bitmap are written into
 				// packetTypeEnable.
-				cmd.NGE_getParam(param, packetTypeEnable);
+				cmd.NGE_getParam(Parameters.BIN_PARAM_PACKET_TYPE_ENABLE, packetTypeEnable);
 			}
 			catch (InvalidUsageException e)
 			{
