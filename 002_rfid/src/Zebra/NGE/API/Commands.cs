@@ -1389,9 +1389,9 @@ namespace Zebra.NGE.API
                                         payload.Add(_AccessOpValue.keyID);
                                         // The three challenge values are sent as three 32-bit
                                         // words.
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[0], payload);
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[1], payload);
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[2], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[0], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[1], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[2], payload);
                                         payload.Add(_AccessOpValue.customData);
                                         payload.Add(_AccessOpValue.profile);
                                         nGEutil.writeIn16BitValue(_AccessOpValue.offset, payload);

@@ -131,18 +131,16 @@ namespace Zebra.NGE.API
 			// Convert.ToUInt16 throws OverflowException for a negative index, and indices above
 			// 64511 wrap in the ushort cast.
 			var olioindx = (ushort)(Parameters.BIN_PARAM_OLIO_PARAM_MIN + Convert.ToUInt16(olioIndex));
-			// Each argument already has its target type, so these Convert calls only copy the
-			// values.
-			olio.enabled = Convert.ToUInt16(enabled);
-			olio.virtTxAnt = Convert.ToUInt16(virtTxAnt);
-			olio.virtRxAnt = Convert.ToUInt16(virtRxAnt);
-			olio.stopCondType = Convert.ToUInt16(stopCondType);
-			olio.stopCondValue = Convert.ToUInt16(stopCondValue);
-			olio.txPwr = Convert.ToUInt16(txPwr);
-			olio.selectOpsBitMask = Convert.ToUInt32(selectOpsBitMask);
-			olio.invParamIdx = Convert.ToUInt16(invParamIdx);
-			olio.accessOpsBitMask = Convert.ToUInt64(accessOpsBitMask);
-			olio.LPIdx = Convert.ToUInt16(LPIdx);
+			olio.enabled = enabled;
+			olio.virtTxAnt = virtTxAnt;
+			olio.virtRxAnt = virtRxAnt;
+			olio.stopCondType = stopCondType;
+			olio.stopCondValue = stopCondValue;
+			olio.txPwr = txPwr;
+			olio.selectOpsBitMask = selectOpsBitMask;
+			olio.invParamIdx = invParamIdx;
+			olio.accessOpsBitMask = accessOpsBitMask;
+			olio.LPIdx = LPIdx;
 			try
 			{
 				// All ten fields travel in one call, so a value left unset is sent as zero.
