@@ -72,11 +72,10 @@ namespace Zebra.NGE.API
 
         public NGE_API_STATUS NGE_disablePacketLogging()
         {
-            NGE_API_STATUS retVal = NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
             _logger.Info("Begin - NGE_disablePacketLogging");
             _Binarylogger.DisableLogging();
             _logger.Info("End - NGE_disablePacketLogging");
-            return retVal;
+            return NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
         }
 
         /// <summary>
@@ -172,8 +171,7 @@ namespace Zebra.NGE.API
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 0;
                 packetTypeEnable.packetRespType = NGEConstants.NGE_PKT_PER_RADIO_START;
-                ushort param = NGEConstants.NGE_PARAM_PACKET_TYPE;
-                NGE_setParam(param, packetTypeEnable);
+                NGE_setParam(NGEConstants.NGE_PARAM_PACKET_TYPE, packetTypeEnable);
 
                 Tx.txStopCmd();
                 // The 50 ms pauses give the module time to act on stop and start before the next
@@ -204,8 +202,7 @@ namespace Zebra.NGE.API
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 1;
                 packetTypeEnable.packetRespType = NGEConstants.NGE_PKT_PER_RADIO_START;
-                ushort param = NGEConstants.NGE_PARAM_PACKET_TYPE;
-                NGE_setParam(param, packetTypeEnable);
+                NGE_setParam(NGEConstants.NGE_PARAM_PACKET_TYPE, packetTypeEnable);
             }
         }
 
