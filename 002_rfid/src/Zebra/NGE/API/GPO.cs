@@ -7,11 +7,11 @@ namespace Zebra.NGE.API
     /// </summary>
     class GPO
     {
-        internal GPO(int m_nIndex, bool m_bIsEnabled, PORT_STATE m_ePortState)
+        internal GPO(int index, bool isEnabled, PORT_STATE portState)
         {
-            this.PortState = m_ePortState;
-            this.Index = m_nIndex;
-            this.IsEnabled = m_bIsEnabled;
+            this.PortState = portState;
+            this.Index = index;
+            this.IsEnabled = isEnabled;
         }
 
         internal int Index { get; set; }
