@@ -1584,14 +1584,14 @@ namespace Zebra.NGE.API
                         }
                         else if ((Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MAX))
                         {
-                            ushort[] paramvalue = (ushort[])paramValue;
+                            ushort[] _paramValue = (ushort[])paramValue;
                             nGEutil.writeIn16BitValue(paramID, payload);
                             // Element 0 is the count of values that follow, and the loop writes
                             // count+1 words including the count itself. For example, {2, a, b}
-                            // sends 3 words. The array must hold at least paramvalue[0]+1 entries.
-                            for (int i = 0; i < paramvalue[0] + 1; i++)
+                            // sends 3 words. The array must hold at least _paramValue[0]+1 entries.
+                            for (int i = 0; i < _paramValue[0] + 1; i++)
                             {
-                                nGEutil.writeIn16BitValue(paramvalue[i], payload);
+                                nGEutil.writeIn16BitValue(_paramValue[i], payload);
                             }
                         }
                         else if ((Parameters.BIN_PARAM_STAT_PER_ANT <= paramID) && (paramID < Parameters.BIN_PARAM_STAT_IDENTIFICATION_COUNT))
