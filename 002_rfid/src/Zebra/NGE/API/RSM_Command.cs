@@ -23,28 +23,28 @@ namespace Zebra.NGE.API
             ushort crc = 0;
             // The frame is 0x02, a length byte that counts itself, the payload, then the checksum
             // MSB and LSB.
-            List<byte> TxPacket = new List<byte>() {
+            List<byte> frame = new List<byte>() {
                 (byte)0x02
             };
 
             length = packet.Count + 1; //1 byte for the length itself
             crc += (ushort)length;
-            TxPacket.Add((byte)length);
+            frame.Add((byte)length);
 
             foreach (byte b in packet)
             {
                 crc += b;
-                TxPacket.Add(b);
+                frame.Add(b);
             }
             // This is the same two's-complement sum that RSM_Response checks. It covers the length
             // and the payload but not the 0x02 start byte.
             crc = (ushort)~crc;
             crc += 1;
 
-            TxPacket.Add((byte)(crc >> 8));     //Checksum (MSB)
-            TxPacket.Add((byte)(crc & 0xFF));   //Checksum (LSB)
+            frame.Add((byte)(crc >> 8));     //Checksum (MSB)
+            frame.Add((byte)(crc & 0xFF));   //Checksum (LSB)
 
-            return TxPacket.ToArray();
+            return frame.ToArray();
         }
 
     }
