@@ -1064,13 +1064,10 @@ namespace Zebra.NGE.API
 
         public void Get(ReleaseVersion releaseVersion)
         {
-            // The int constant 1 fits a ushort, so it converts implicitly.
-            ushort paramId = Parameters.BIN_PARAM_REL_VERSION;
-
             try
             {
                 // Fills the passed-in object, which may differ from this instance.
-                this.cmd.NGE_getParam(paramId, releaseVersion);
+                this.cmd.NGE_getParam(Parameters.BIN_PARAM_REL_VERSION, releaseVersion);
             }
             catch (InvalidUsageException iu)
             {
