@@ -164,7 +164,7 @@ namespace Zebra.NGE.API
             Rx.ClearSyncQueue();
             // API logging is muted for the duration so repeated temperature polls do not flood the
             // log. The previous setting is restored afterwards.
-            bool islog = _logger.IsLoggingEnabled;
+            bool wasLoggingEnabled = _logger.IsLoggingEnabled;
             _logger.IsLoggingEnabled = false;
             try
             {
@@ -197,7 +197,7 @@ namespace Zebra.NGE.API
                 // Runs on both success and failure so that the flag and the logging setting are
                 // always restored and radio-start packets are always switched back on.
                 isTemperatureCall = false;
-                _logger.IsLoggingEnabled = islog;
+                _logger.IsLoggingEnabled = wasLoggingEnabled;
 
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 1;
