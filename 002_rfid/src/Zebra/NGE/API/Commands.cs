@@ -61,9 +61,9 @@ namespace Zebra.NGE.API
             {
                 _Binarylogger.EnableLogging(filename);
             }
-            catch (OperationFailureException df)
+            catch (OperationFailureException ex)
             {
-                _logger.Info("NGE_enablePacketLogging - Faild with exception:" + df.ToString());
+                _logger.Info("NGE_enablePacketLogging - Faild with exception:" + ex.ToString());
             }
             _logger.Info("NGE_enablePacketLogging: filename " + filename);
 
