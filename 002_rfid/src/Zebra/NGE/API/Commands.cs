@@ -61,9 +61,9 @@ namespace Zebra.NGE.API
             {
                 _Binarylogger.EnableLogging(filename);
             }
-            catch (OperationFailureException df)
+            catch (OperationFailureException ex)
             {
-                _logger.Info("NGE_enablePacketLogging - Faild with exception:" + df.ToString());
+                _logger.Info("NGE_enablePacketLogging - Faild with exception:" + ex.ToString());
             }
             _logger.Info("NGE_enablePacketLogging: filename " + filename);
 
@@ -72,11 +72,10 @@ namespace Zebra.NGE.API
 
         public NGE_API_STATUS NGE_disablePacketLogging()
         {
-            NGE_API_STATUS retVal = NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
             _logger.Info("Begin - NGE_disablePacketLogging");
             _Binarylogger.DisableLogging();
             _logger.Info("End - NGE_disablePacketLogging");
-            return retVal;
+            return NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
         }
 
         /// <summary>
@@ -165,15 +164,14 @@ namespace Zebra.NGE.API
             Rx.ClearSyncQueue();
             // API logging is muted for the duration so repeated temperature polls do not flood the
             // log. The previous setting is restored afterwards.
-            bool islog = _logger.IsLoggingEnabled;
+            bool wasLoggingEnabled = _logger.IsLoggingEnabled;
             _logger.IsLoggingEnabled = false;
             try
             {
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 0;
                 packetTypeEnable.packetRespType = NGEConstants.NGE_PKT_PER_RADIO_START;
-                ushort param = NGEConstants.NGE_PARAM_PACKET_TYPE;
-                NGE_setParam(param, packetTypeEnable);
+                NGE_setParam(NGEConstants.NGE_PARAM_PACKET_TYPE, packetTypeEnable);
 
                 Tx.txStopCmd();
                 // The 50 ms pauses give the module time to act on stop and start before the next
@@ -199,13 +197,12 @@ namespace Zebra.NGE.API
                 // Runs on both success and failure so that the flag and the logging setting are
                 // always restored and radio-start packets are always switched back on.
                 isTemperatureCall = false;
-                _logger.IsLoggingEnabled = islog;
+                _logger.IsLoggingEnabled = wasLoggingEnabled;
 
                 PacketTypeEnable packetTypeEnable = new PacketTypeEnable();
                 packetTypeEnable.enable = 1;
                 packetTypeEnable.packetRespType = NGEConstants.NGE_PKT_PER_RADIO_START;
-                ushort param = NGEConstants.NGE_PARAM_PACKET_TYPE;
-                NGE_setParam(param, packetTypeEnable);
+                NGE_setParam(NGEConstants.NGE_PARAM_PACKET_TYPE, packetTypeEnable);
             }
         }
 
@@ -771,8 +768,8 @@ namespace Zebra.NGE.API
                     ((RegulatorRegion)paramValue).regionIdx = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_HARDWARE_VERSION:
-                case 1034:
-                case 1035:
+                case Parameters.BIN_PARAM_CFG_HH_OR_FIXED_MODE:
+                case Parameters.BIN_PARAM_CFG_OVER_TEMP_PROTECT:
                     ((ValueObject)paramValue).ByteValue = thisPacket.payload[index];
                     break;
                 case NGEConstants.NGE_PARAM_OEM_RESERVED0:
@@ -783,28 +780,28 @@ namespace Zebra.NGE.API
                 case NGEConstants.NGE_PARAM_OEM_RESERVED5:
                     ((Value)paramValue).value = thisPacket.payload[index];
                     break;
-                case 1038:
-                case 1039:
-                case 1040:
-                case 1041:
-                case 1043:
-                case 1044:
+                case Parameters.BIN_PARAM_CFG_DEFAULT_INTERFACE:
+                case Parameters.BIN_PARAM_CFG_BOOT_COUNT:
+                case Parameters.BIN_PARAM_CFG_SERIAL_NUMBER:
+                case Parameters.BIN_PARAM_CFG_RCI_START:
+                case Parameters.BIN_PARAM_CFG_CLI_LOCK:
+                case Parameters.BIN_PARAM_CFG_SLEEP_DEPTH:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
-                case 1032:
-                case 1033:
+                case Parameters.BIN_PARAM_CFG_ANTCNCT_THRESH:
+                case Parameters.BIN_PARAM_CFG_RX_GAIN:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_USER_NVM:
                     ((UserNVM)paramValue).value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
-                case 1037:
-                case 1042:
+                case Parameters.BIN_PARAM_CFG_ELEV_COMP:
+                case Parameters.BIN_PARAM_CFG_UART0_SETTINGS:
                     break;
-                case 1280:
-                case 1281:
-                case 1282:
-                case 1283:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_HI:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_HI:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_GPIO_DIRECTION:
@@ -993,7 +990,7 @@ namespace Zebra.NGE.API
                         break;
 
                     }
-                case 57344:
+                case Parameters.BIN_PARAM_DB_GET_N_TAGS_DELAY:
                     {
                         byte _paramValue = (byte)paramValue;
                         nGEutil.writeIn16BitValue(paramID, payload);
@@ -1011,7 +1008,7 @@ namespace Zebra.NGE.API
                         payload.Add(_paramValue);
                         break;
                     }
-                case 4347:
+                case Parameters.BIN_PARAM_BLOCK_SIZE:
                     {
                         byte _paramValue = (byte)paramValue;
                         nGEutil.writeIn16BitValue(paramID, payload);
@@ -1389,9 +1386,9 @@ namespace Zebra.NGE.API
                                         payload.Add(_AccessOpValue.keyID);
                                         // The three challenge values are sent as three 32-bit
                                         // words.
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[0], payload);
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[1], payload);
-                                        nGEutil.writeIn32BitValue((uint)_AccessOpValue.iChallenge[2], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[0], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[1], payload);
+                                        nGEutil.writeIn32BitValue(_AccessOpValue.iChallenge[2], payload);
                                         payload.Add(_AccessOpValue.customData);
                                         payload.Add(_AccessOpValue.profile);
                                         nGEutil.writeIn16BitValue(_AccessOpValue.offset, payload);
@@ -1585,19 +1582,19 @@ namespace Zebra.NGE.API
                                 payload.Add(_paramValue.Mask[i]);
                             }
                         }
-                        else if ((4352 <= paramID) && (paramID < 4608))
+                        else if ((Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MAX))
                         {
-                            ushort[] paramvalue = (ushort[])paramValue;
+                            ushort[] _paramValue = (ushort[])paramValue;
                             nGEutil.writeIn16BitValue(paramID, payload);
                             // Element 0 is the count of values that follow, and the loop writes
                             // count+1 words including the count itself. For example, {2, a, b}
-                            // sends 3 words. The array must hold at least paramvalue[0]+1 entries.
-                            for (int i = 0; i < paramvalue[0] + 1; i++)
+                            // sends 3 words. The array must hold at least _paramValue[0]+1 entries.
+                            for (int i = 0; i < _paramValue[0] + 1; i++)
                             {
-                                nGEutil.writeIn16BitValue(paramvalue[i], payload);
+                                nGEutil.writeIn16BitValue(_paramValue[i], payload);
                             }
                         }
-                        else if ((49152 <= paramID) && (paramID < 49168))
+                        else if ((Parameters.BIN_PARAM_STAT_PER_ANT <= paramID) && (paramID < Parameters.BIN_PARAM_STAT_IDENTIFICATION_COUNT))
                         {
                             uint _paramValue = (uint)paramValue;
                             nGEutil.writeIn16BitValue(paramID, payload);
@@ -1655,8 +1652,8 @@ namespace Zebra.NGE.API
                         payload.Add((byte)(_paramValue & 0xFF));
                         break;
                     }
-                case 1032:
-                case 1033:
+                case Parameters.BIN_PARAM_CFG_ANTCNCT_THRESH:
+                case Parameters.BIN_PARAM_CFG_RX_GAIN:
                     {
                         ushort _paramValue = (ushort)paramValue;
                         payload.Add((byte)((paramID & 0xFF00) >> 8));
@@ -1666,9 +1663,9 @@ namespace Zebra.NGE.API
                         break;
                     }
                 case NGEConstants.NGE_PARAM_HARDWARE_VERSION:
-                case 1034:
-                case 1035:
-                case 1037:
+                case Parameters.BIN_PARAM_CFG_HH_OR_FIXED_MODE:
+                case Parameters.BIN_PARAM_CFG_OVER_TEMP_PROTECT:
+                case Parameters.BIN_PARAM_CFG_ELEV_COMP:
                     {
                         // Only the low byte of these values is sent, so values above 255 are
                         // truncated.
@@ -1678,10 +1675,10 @@ namespace Zebra.NGE.API
                         payload.Add((byte)((_paramValue) & 0xFF));
                         break;
                     }
-                case 1280:
-                case 1281:
-                case 1282:
-                case 1283:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_LPRF_HI:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_LO:
+                case Parameters.BIN_PARAM_CAL_FWD_PWR_DET_HPRF_HI:
                     {
                         ushort _paramValue = (ushort)paramValue;
                         payload.Add((byte)((paramID & 0xFF00) >> 8));
@@ -1827,11 +1824,11 @@ namespace Zebra.NGE.API
                     }
                 case NGEConstants.NGE_PARAM_TX_PWR:
                 case NGEConstants.NGE_PARAM_TX_FREQUENCY:
-                case 51201:
-                case 51202:
-                case 51203:
-                case 51204:
-                case 51205:
+                case Parameters.BIN_PARAM_STAT_PA_TEMP_HI_COUNT:
+                case Parameters.BIN_PARAM_STAT_PA_TEMP_CRIT_COUNT:
+                case Parameters.BIN_PARAM_STAT_DATABASE_WARN_COUNT:
+                case Parameters.BIN_PARAM_STAT_DATABASE_ERR_COUNT:
+                case Parameters.BIN_PARAM_STAT_GPI_COUNT:
                     ((ValueObject)paramValue).Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                     break;
                 case NGEConstants.NGE_PARAM_INV_RSSI_FILT_ENABLE:
@@ -1860,7 +1857,7 @@ namespace Zebra.NGE.API
                         _paramValue.Dbv = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
                     }
                     break;
-                case 8:
+                case Parameters.BIN_PARAM_FPGA_VER:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.Uint32Value = nGEutil.readIn16BitValue(thisPacket.payload, ref index);
@@ -1895,7 +1892,7 @@ namespace Zebra.NGE.API
                        }
                     break;
 
-                case 57344:
+                case Parameters.BIN_PARAM_DB_GET_N_TAGS_DELAY:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.ByteValue = thisPacket.payload[index++];
@@ -1963,7 +1960,7 @@ namespace Zebra.NGE.API
                     }
                     break;
 
-                case 4347:
+                case Parameters.BIN_PARAM_BLOCK_SIZE:
                     {
                         var _paramValue = (ValueObject)paramValue;
                         _paramValue.ByteValue = thisPacket.payload[index++];
@@ -2422,7 +2419,7 @@ namespace Zebra.NGE.API
                             var _paramValue = (ValueObject)paramValue;
                             _paramValue.Uint32Value = nGEutil.readIn32BitValue(thisPacket.payload, ref index);
                         }
-                        else if ((4352 <= paramID) && (paramID < 4608))
+                        else if ((Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_SECONDARY_RX_BEAMS_MAX))
                         {
                             List<ushort> _paramValue = (List<ushort>)paramValue;
                             _paramValue.Add(nGEutil.readIn16BitValue(thisPacket.payload, ref index));
@@ -2438,7 +2435,7 @@ namespace Zebra.NGE.API
                                 _paramValue.Add(nGEutil.readIn16BitValue(thisPacket.payload, ref index));
                             }
                         }
-                        else if ((8960 <= paramID) && (paramID < 9087))
+                        else if ((Parameters.BIN_PARAM_AAR_ECHO_INFO_MIN <= paramID) && (paramID < Parameters.BIN_PARAM_AAR_ECHO_INFO_MAX))
                         {
                             AAREchoResults _paramValue = (AAREchoResults)paramValue;
                             // The layout is fixed at 14 records of port(1) + three signed 16-bit
