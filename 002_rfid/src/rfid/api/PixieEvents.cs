@@ -15,7 +15,7 @@ namespace rfid.api
         /// </summary>
         internal override RfidConnectionState RfidConnectionState { get; set; }
 
-        internal override nint m_hReaderHandle { get; set; }
+        internal override IntPtr m_hReaderHandle { get; set; }
 
         internal override bool m_IsUTCClockSupported { get; set; }
 
@@ -1455,7 +1455,7 @@ namespace rfid.api
         /// Initialize tag data structure.
         /// </summary>
         /// <param name="pTagDataStruct">represents specified tag data structure.</param>
-        internal override void InitTagStorage(ref nint pTagDataStruct)
+        internal override void InitTagStorage(ref IntPtr pTagDataStruct)
         {
         }
 
@@ -1463,7 +1463,7 @@ namespace rfid.api
         /// Initializes RF Survey data structure.
         /// </summary>
         /// <param name="pRFSurveyDataStruct">represents specified RF Survey data structure.</param>
-        internal override void InitRFSurveyStorage(ref nint pRFSurveyDataStruct)
+        internal override void InitRFSurveyStorage(ref IntPtr pRFSurveyDataStruct)
         {
         }
 
