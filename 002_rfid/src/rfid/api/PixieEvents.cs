@@ -140,7 +140,7 @@ namespace rfid.api
         /// True while no monitor thread has been started. StartMonitorPixieEvents clears it, and
         /// StoptMonitorPixieEvents and Dispose set it again.
         /// </summary>
-        bool _shouldRun = true;
+        bool m_bMonitorStopped = true;
 
         /// <summary>
         /// represents the maximum event limit.
@@ -516,16 +516,16 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// _shouldRun is true only while no monitor thread has been started. Clearing it here keeps
+        /// m_bMonitorStopped is true only while no monitor thread has been started. Clearing it here keeps
         /// repeated registrations from starting a second polling thread.
         /// </summary>
         private void StartMonitorPixieEvents()
         {
             try
             {
-                if (_shouldRun)
+                if (m_bMonitorStopped)
                 {
-                    _shouldRun = false;
+                    m_bMonitorStopped = false;
                     Thread getEventsThread = new Thread(MonitorPixieEvets);
                     m_MonitorPixieEventsThread = getEventsThread;
                     isMonitorPixieEventsThreadRunning = true;
@@ -541,7 +541,7 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// _shouldRun is reset so the next registration can start a new thread. The 100 ms sleep
+        /// m_bMonitorStopped is reset so the next registration can start a new thread. The 100 ms sleep
         /// gives the running loop time to see the cleared flag, but nothing here waits for the
         /// thread to end; a thread started after this replaces it, and it leaves its loop.
         /// </summary>
@@ -549,7 +549,7 @@ namespace rfid.api
         {
             try
             {
-                _shouldRun = true;
+                m_bMonitorStopped = true;
 
                 isMonitorPixieEventsThreadRunning = false;
 
