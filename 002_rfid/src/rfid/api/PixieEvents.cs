@@ -577,26 +577,22 @@ namespace rfid.api
                     case NGE_EVENT_TYPE.INVENTORY_START_EVENT:
                         StatusEventData statusInventoryStart = new StatusEventData();
                         statusInventoryStart.StatusEventType = STATUS_EVENT_TYPE.INVENTORY_START_EVENT;
-                        StatusEventArgs statusEventInfoInvStart = new StatusEventArgs(statusInventoryStart);
-                        OnStatusNotify(statusEventInfoInvStart);
+                        OnStatusNotify(new StatusEventArgs(statusInventoryStart));
                         break;
                     case NGE_EVENT_TYPE.INVENTORY_STOP_EVENT:
                         StatusEventData statusInventoryStop = new StatusEventData();
                         statusInventoryStop.StatusEventType = STATUS_EVENT_TYPE.INVENTORY_STOP_EVENT;
-                        StatusEventArgs statusEventInfoInvStop = new StatusEventArgs(statusInventoryStop);
-                        OnStatusNotify(statusEventInfoInvStop);
+                        OnStatusNotify(new StatusEventArgs(statusInventoryStop));
                         break;
                     case NGE_EVENT_TYPE.ACCESS_START_EVENT:
                         StatusEventData statusAccessStart = new StatusEventData();
                         statusAccessStart.StatusEventType = STATUS_EVENT_TYPE.ACCESS_START_EVENT;
-                        StatusEventArgs statusEventInfoAccessStart = new StatusEventArgs(statusAccessStart);
-                        OnStatusNotify(statusEventInfoAccessStart);
+                        OnStatusNotify(new StatusEventArgs(statusAccessStart));
                         break;
                     case NGE_EVENT_TYPE.ACCESS_STOP_EVENT:
                         StatusEventData statusAccessStop = new StatusEventData();
                         statusAccessStop.StatusEventType = STATUS_EVENT_TYPE.ACCESS_STOP_EVENT;
-                        StatusEventArgs statusEventInfoAccessStop = new StatusEventArgs(statusAccessStop);
-                        OnStatusNotify(statusEventInfoAccessStop);
+                        OnStatusNotify(new StatusEventArgs(statusAccessStop));
                         break;
                     case NGE_EVENT_TYPE.ANTENNA_EVENT:
                         // One antenna notification can stand for several queued antenna changes.
@@ -612,8 +608,7 @@ namespace rfid.api
                             result = m_rfidApi4Abstract.RFID_GetEventData(NGE_EVENT_TYPE.ANTENNA_EVENT, statusAntenna.AntennaEventData);
                             if (result == RFIDResults.RFID_API_SUCCESS)
                             {
-                                StatusEventArgs statusEventInfoAntenna = new StatusEventArgs(statusAntenna);
-                                OnStatusNotify(statusEventInfoAntenna);
+                                OnStatusNotify(new StatusEventArgs(statusAntenna));
                             }
                         } while (result == RFIDResults.RFID_API_SUCCESS);
                         break;
@@ -627,22 +622,19 @@ namespace rfid.api
                             result = m_rfidApi4Abstract.RFID_GetEventData(NGE_EVENT_TYPE.GPI_EVENT, statusGPI.GPIEventData);
                             if (result == RFIDResults.RFID_API_SUCCESS)
                             {
-                                StatusEventArgs statusEventInfoGpi = new StatusEventArgs(statusGPI);
-                                OnStatusNotify(statusEventInfoGpi);
+                                OnStatusNotify(new StatusEventArgs(statusGPI));
                             }
                         } while (result == RFIDResults.RFID_API_SUCCESS);
                         break;
                     case NGE_EVENT_TYPE.BUFFER_FULL_EVENT:
                         StatusEventData statusBufferFull = new StatusEventData();
                         statusBufferFull.StatusEventType = STATUS_EVENT_TYPE.BUFFER_FULL_EVENT;
-                        StatusEventArgs statusEventInfoFull = new StatusEventArgs(statusBufferFull);
-                        OnStatusNotify(statusEventInfoFull);
+                        OnStatusNotify(new StatusEventArgs(statusBufferFull));
                         break;
                     case NGE_EVENT_TYPE.BUFFER_FULL_WARNING_EVENT:
                         StatusEventData statusBufferFullWarn = new StatusEventData();
                         statusBufferFullWarn.StatusEventType = STATUS_EVENT_TYPE.BUFFER_FULL_WARNING_EVENT;
-                        StatusEventArgs statusEventInfoFullWarn = new StatusEventArgs(statusBufferFullWarn);
-                        OnStatusNotify(statusEventInfoFullWarn);
+                        OnStatusNotify(new StatusEventArgs(statusBufferFullWarn));
                         break;
                     // Temperature alarms are drained like antenna and GPI events. A non-success
                     // result ends the drain, not the thread.
@@ -654,8 +646,7 @@ namespace rfid.api
                             result = m_rfidApi4Abstract.RFID_GetEventData(NGE_EVENT_TYPE.TEMPERATURE_ALARM_EVENT, statusTempAlarm.TemperatureAlarmEventData);
                             if (result == RFIDResults.RFID_API_SUCCESS)
                             {
-                                StatusEventArgs statusEventInfoTemp = new StatusEventArgs(statusTempAlarm);
-                                OnStatusNotify(statusEventInfoTemp);
+                                OnStatusNotify(new StatusEventArgs(statusTempAlarm));
                             }
                         } while (result == RFIDResults.RFID_API_SUCCESS);
                         break;
@@ -666,8 +657,7 @@ namespace rfid.api
                         statusDisconnection.StatusEventType = STATUS_EVENT_TYPE.DISCONNECTION_EVENT;
                         statusDisconnection.DisconnectionEventData = new DisconnectionEventData();
                         statusDisconnection.DisconnectionEventData.SetDisconnectionEventData(DISCONNECTION_EVENT_TYPE.CONNECTION_LOST);
-                        StatusEventArgs statusEventInfoDisconnection = new StatusEventArgs(statusDisconnection);
-                        OnStatusNotify(statusEventInfoDisconnection);
+                        OnStatusNotify(new StatusEventArgs(statusDisconnection));
                         break;
                     // With tag data attached, tags are pulled in batches until GetReadTags returns
                     // null, and one ReadNotify is raised per tag. For example, 250 queued tags
