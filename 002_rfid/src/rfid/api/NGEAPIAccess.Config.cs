@@ -47,7 +47,7 @@ namespace rfid.api
             singulationControl.TagTransitTime = 0;
             singulationControl.Action.InventoryState = (INVENTORY_STATE)info.target;
             // Gen2 Query Sel: 0 and 1 all tags, 2 SL deasserted, 3 SL asserted.
-            singulationControl.Action.SLFlag = info.sel == 3 ? SL_FLAG.SL_FLAG_ASSERTED : info.sel == 2 ? SL_FLAG.SL_FLAG_DEASSERTED : SL_FLAG.SL_ALL;
+            singulationControl.Action.SLFlag = info.sel == QuerySelSLAsserted ? SL_FLAG.SL_FLAG_ASSERTED : info.sel == 2 ? SL_FLAG.SL_FLAG_DEASSERTED : SL_FLAG.SL_ALL;
             singulationControl.Action.PerformStateAwareSingulationAction = info.sel >= 2 || info.target != 0;
             return RFIDResults.RFID_API_SUCCESS;
         }
