@@ -154,10 +154,10 @@ namespace Zebra.NGE.API
                 rxPort.ClearASyncQueue();
                 rxPort.ClearSyncQueue();
                 ReleaseVersion releaseVersion = new ReleaseVersion();
-                UInt16 getID = (UInt16)1;
+                UInt16 getID = 1;
                 if (txPort.txGetCMD(1) == 0)
                 {
-                    List<NGE_packet_s> packetS = new List<NGE_packet_s>();
+                    List<NGE_packet_s> packets = new List<NGE_packet_s>();
                     DateTime startTime = DateTime.Now;
                     // This loop polls without sleeping until the reply and its ACK have arrived,
                     // in one read or several, or IsTimerExpired reports 500 ms.
@@ -166,31 +166,31 @@ namespace Zebra.NGE.API
                         List<NGE_packet_s> read = rxPort.formatPacketWorker.ReturnSyncPackets();
                         if (read != null)
                         {
-                            packetS.AddRange(read);
+                            packets.AddRange(read);
                         }
-                        if (packetS.Count > 1)
+                        if (packets.Count > 1)
                         {
                             break;
                         }
                     } while (!IsTimerExpired(startTime));
-                    if (packetS != null && packetS.Count > 0)
+                    if (packets != null && packets.Count > 0)
                     {
-                        NGE_packet_s packet_s = packetS[0];
-                        if (packet_s.type == (UInt16)OID_T.MSG_OID_GET_PARAM)
+                        NGE_packet_s responsePacket = packets[0];
+                        if (responsePacket.type == (UInt16)OID_T.MSG_OID_GET_PARAM)
                         {
                             UInt16 curIdx = 0;
                             // The echoed parameter id is big-endian in payload bytes 0–1 and must
                             // equal the requested id: 00 01 gives 1. The second sync packet is
                             // expected to be the ACK.
-                            if (((UInt16)(packet_s.payload[curIdx++] * 256 + packet_s.payload[curIdx++])) == (UInt16)(getID))
+                            if (((UInt16)(responsePacket.payload[curIdx++] * 256 + responsePacket.payload[curIdx++])) == getID)
                             {
                                 retVal = NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
-                                NGE_packet_s packetS1 = packetS[1];
-                                if (packetS1 != null)
+                                NGE_packet_s ackPacket = packets[1];
+                                if (ackPacket != null)
                                 {
                                     if (retVal == NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
                                     {
-                                        retVal = nGEutil.checkACK(2, packetS1);
+                                        retVal = nGEutil.checkACK(NGEConstants.NGE_PKT_GET_PARAM, ackPacket);
                                         if (retVal != NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
                                         {
                                             throw new OperationFailureException("GetParam - ACK Error.", retVal);
