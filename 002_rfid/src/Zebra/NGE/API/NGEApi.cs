@@ -898,8 +898,8 @@ namespace Zebra.NGE.API
                                         // Two-byte fields are big-endian. C# evaluates the left
                                         // operand first, so the first byte read is the high byte:
                                         // 01, 02 gives 258.
-                                        int no = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
-                                        td.OlioID = System.Convert.ToUInt16(no);
+                                        int olioId = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
+                                        td.OlioID = System.Convert.ToUInt16(olioId);
                                         break;
                                     }
                                 case 0x86:
@@ -910,8 +910,8 @@ namespace Zebra.NGE.API
                                     }
                                 case 0x87:
                                     {
-                                        int ci = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
-                                        td.ChannelIndex = Convert.ToUInt16(ci);
+                                        int channelIndex = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
+                                        td.ChannelIndex = Convert.ToUInt16(channelIndex);
                                         break;
                                     }
                                 case 0x88:
