@@ -643,7 +643,6 @@ namespace Zebra.NGE.API
             return retval;
         }
         private int tagCount = 0;
-        int gg = 0;
         /// <summary>
         /// Counts access-result packets for the current tag and is compared against
         /// ExpectedAccessPackets. It is reset by each inventory packet and whenever a success entry
@@ -863,7 +862,6 @@ namespace Zebra.NGE.API
                             index = epcLength + 6;// for epc data
                         }
                         td.SeenTime = DateTime.Now;
-                        td.SeenTime = DateTime.Now;
                         // Type-byte field list, read until index reaches packet_s.length.
                         // Fixed-size fields the API ignores are skipped by their width. Types
                         // 0x82, 0x84, 0x8D, 0x8F, 0x91, 0x92 and any unlisted type consume only
@@ -1041,7 +1039,7 @@ namespace Zebra.NGE.API
                         startInfo.totalTags = nGEutil.readIn32BitValue(packet_s.payload, ref index);
                         startInfo.totalRounds = nGEutil.readIn16BitValue(packet_s.payload, ref index);
                         startInfo.doneState = nGEutil.readIn16BitValue(packet_s.payload, ref index);
-                        UInt16 stopCause = (UInt16)packet_s.payload[15];
+                        UInt16 stopCause = packet_s.payload[15];
 
                         _logger.Info("NGEAPI total tags----------------------------------------:" + startInfo.totalTags);
                         // The stop cause is one bit-flag byte. Only the single-bit values 1
@@ -2266,7 +2264,6 @@ namespace Zebra.NGE.API
                 rTag.xpc = tagData.xpc;
                 rTag.XPCW1 = tagData.XPCW1;
                 rTag.SeenTime = tagData.SeenTime;
-                rTag.tagSeenCount = tagData.tagSeenCount;
                 rTag.uISeenTime = tagData.SeenTime;
                 rTag.m_ControlData = tagData.m_ControlData;
             }
