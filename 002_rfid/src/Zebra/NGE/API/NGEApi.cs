@@ -2462,10 +2462,10 @@ namespace Zebra.NGE.API
         /// becomes ACCESS_TAG_NON_SPECIFIC_ERROR, including the IN_PROCESS and FINAL_SUCCESS_*
         /// values from GetAccessStatus.
         /// </summary>
-        private ACCESS_OPERATION_STATUS ConvertRadioAccessStatusToAPIAccessStatus(RADIO_STATUS rADIO_STATUS)
+        private ACCESS_OPERATION_STATUS ConvertRadioAccessStatusToAPIAccessStatus(RADIO_STATUS radioStatus)
         {
             ACCESS_OPERATION_STATUS status = ACCESS_OPERATION_STATUS.ACCESS_SUCCESS;
-            switch (rADIO_STATUS)
+            switch (radioStatus)
             {
                 case RADIO_STATUS.RADIO_STATUS_SUCCESS:
                     status = ACCESS_OPERATION_STATUS.ACCESS_SUCCESS;
@@ -2570,13 +2570,13 @@ namespace Zebra.NGE.API
         /// </summary>
         public GPIEventData GetgpiEventData()
         {
-            GPIEventData gPIEventData = null;
+            GPIEventData gpiEventData = null;
             if (GPIEventDataQueue != null && GPIEventDataQueue.Count > 0)
             {
-                GPIEventDataQueue.TryDequeue(out gPIEventData);
+                GPIEventDataQueue.TryDequeue(out gpiEventData);
             }
 
-            return gPIEventData;
+            return gpiEventData;
         }
 
         public AntennaEventData GetAntennaEventData()
