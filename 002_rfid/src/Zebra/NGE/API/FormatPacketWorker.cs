@@ -19,7 +19,6 @@ namespace Zebra.NGE.API
         internal ConcurrentQueue<NGE_packet_s> SyncPacketQ = new ConcurrentQueue<NGE_packet_s>();
         internal ConcurrentQueue<NGE_packet_s> ASyncPacketQ = new ConcurrentQueue<NGE_packet_s>();
         private NGEUtil nGEutil = new NGEUtil();
-        int i;
 
         public FormatPacketWorker(IPort Connection)
         {
@@ -238,7 +237,6 @@ namespace Zebra.NGE.API
                     newBufferList.AddRange(remainingBytes);
                     remainingBytes = null;
                     newBufferList.AddRange(newBuffer);
-                    newBuffer = new byte[newBufferList.Count];
                     newBuffer = newBufferList.ToArray();
                 }
                 #endregion
