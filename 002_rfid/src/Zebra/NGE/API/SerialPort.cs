@@ -22,8 +22,8 @@ namespace Zebra.NGE.API
         private System.IO.Ports.SerialPort serialPort = new System.IO.Ports.SerialPort();
         private ConcurrentQueue<byte[]> dataQueue = new ConcurrentQueue<byte[]>();
         private List<int> SupportedBaudrate = new List<int> { 115200, 230400, 460800, 921600 };
-        private const int WriteTimeout = 500;
-        private const int ReadTimeout = 500;
+        private const int DefaultWriteTimeout = 500;
+        private const int DefaultReadTimeout = 500;
         private int size = 0;
 
         public SerialPort(string port, int baudrate)
@@ -36,8 +36,8 @@ namespace Zebra.NGE.API
             }
             serialPort.PortName = port;
             serialPort.BaudRate = baudrate;
-            serialPort.WriteTimeout = 500;
-            serialPort.ReadTimeout = 500;
+            serialPort.WriteTimeout = DefaultWriteTimeout;
+            serialPort.ReadTimeout = DefaultReadTimeout;
 
             // Both properties are still zero while the constructor runs, so the 500 ms defaults
             // apply here.
