@@ -64,7 +64,7 @@ namespace Zebra.NGE.API
                         packetBytes.Add(inputBuffer[ctr]); packetBytes.Add(inputBuffer[ctr + 1]);
                         retPkt.length = (ushort)((inputBuffer[ctr++] << 8) | inputBuffer[ctr++]);
                         // Lengths above 4096 are rejected and no payload is read for them.
-                        if (retPkt.length > 4096)
+                        if (retPkt.length > SerialPort.BIN_MAX_PACKET_LENGTH)
                         {
                             retPkt.error = (ushort)NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG;
                             _Binarylogger.LogBinaryPacket("ERROR: NGE_API_PACKET_LENGTH_TOO_LONG");
@@ -270,7 +270,7 @@ namespace Zebra.NGE.API
                                 qPacket.type = (ushort)((newBuffer[ctr++] << 8) | newBuffer[ctr++]);
                                 packetBytes.Add(newBuffer[ctr]); packetBytes.Add(newBuffer[ctr + 1]);
                                 qPacket.length = (ushort)((newBuffer[ctr++] << 8) | newBuffer[ctr++]);
-                                if (qPacket.length > 4096)
+                                if (qPacket.length > SerialPort.BIN_MAX_PACKET_LENGTH)
                                 {
                                     qPacket.error = (ushort)NGE_API_STATUS.NGE_API_PACKET_LENGTH_TOO_LONG;
                                     _Binarylogger.LogBinaryPacket("ERROR: NGE_API_PACKET_LENGTH_TOO_LONG");
