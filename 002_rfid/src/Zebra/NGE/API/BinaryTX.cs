@@ -43,11 +43,10 @@ namespace Zebra.NGE.API
         /// <returns></returns>
         public NGE_API_STATUS txSetCMD(List<byte> payload)
         {
-            int ret_val = 0;
             ushort cmdType = 0x0801;
 
             WriteCmd(cmdType, payload);
-            return (NGE_API_STATUS)ret_val;
+            return NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
         }
 
         /// <summary>
@@ -148,8 +147,7 @@ namespace Zebra.NGE.API
             {
                 payloadLength = payload.Count;
             }
-            int retVal = 0;
-            var writeArray = new List<byte>(); ;
+            var writeArray = new List<byte>();
             // The AA AB start bytes are what the receive parser looks for at the start of a frame.
             writeArray.Add(0xAA);
             writeArray.Add(0xAB);
@@ -172,7 +170,7 @@ namespace Zebra.NGE.API
             _Binarylogger.LogForTXRawStart();
             _Binarylogger.LogBinaryPacket(writeArray.ToArray());
             Connection.Write(writeArray.ToArray(), 0, writeArray.Count);
-            return (NGE_API_STATUS)retVal;
+            return NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
         }
         public NGE_API_STATUS txRebootCmd()
         {
