@@ -136,8 +136,8 @@ namespace Zebra.NGE.API
                     if ((clientSocket.Available > 0) && (!stopRead))
                     {
                         outdata = new byte[numOfBytesTORead];
-                        int num = clientSocket.Receive(outdata, numOfBytesTORead, 0); // Retrieve data from the client over network stream
-                        Array.Resize(ref outdata, num);
+                        int bytesReceived = clientSocket.Receive(outdata, numOfBytesTORead, 0); // Retrieve data from the client over network stream
+                        Array.Resize(ref outdata, bytesReceived);
                     }
                     if (clientSocket.ReceiveBufferSize <= 0)
                     {
