@@ -154,10 +154,10 @@ namespace Zebra.NGE.API
                 rxPort.ClearASyncQueue();
                 rxPort.ClearSyncQueue();
                 ReleaseVersion releaseVersion = new ReleaseVersion();
-                UInt16 getID = (UInt16)1;
+                UInt16 getID = 1;
                 if (txPort.txGetCMD(1) == 0)
                 {
-                    List<NGE_packet_s> packetS = new List<NGE_packet_s>();
+                    List<NGE_packet_s> packets = new List<NGE_packet_s>();
                     DateTime startTime = DateTime.Now;
                     // This loop polls without sleeping until the reply and its ACK have arrived,
                     // in one read or several, or IsTimerExpired reports 500 ms.
@@ -166,31 +166,31 @@ namespace Zebra.NGE.API
                         List<NGE_packet_s> read = rxPort.formatPacketWorker.ReturnSyncPackets();
                         if (read != null)
                         {
-                            packetS.AddRange(read);
+                            packets.AddRange(read);
                         }
-                        if (packetS.Count > 1)
+                        if (packets.Count > 1)
                         {
                             break;
                         }
                     } while (!IsTimerExpired(startTime));
-                    if (packetS != null && packetS.Count > 0)
+                    if (packets != null && packets.Count > 0)
                     {
-                        NGE_packet_s packet_s = packetS[0];
-                        if (packet_s.type == (UInt16)OID_T.MSG_OID_GET_PARAM)
+                        NGE_packet_s responsePacket = packets[0];
+                        if (responsePacket.type == (UInt16)OID_T.MSG_OID_GET_PARAM)
                         {
                             UInt16 curIdx = 0;
                             // The echoed parameter id is big-endian in payload bytes 0–1 and must
                             // equal the requested id: 00 01 gives 1. The second sync packet is
                             // expected to be the ACK.
-                            if (((UInt16)(packet_s.payload[curIdx++] * 256 + packet_s.payload[curIdx++])) == (UInt16)(getID))
+                            if (((UInt16)(responsePacket.payload[curIdx++] * 256 + responsePacket.payload[curIdx++])) == getID)
                             {
                                 retVal = NGE_API_STATUS.NGE_API_STATUS_SUCCESS;
-                                NGE_packet_s packetS1 = packetS[1];
-                                if (packetS1 != null)
+                                NGE_packet_s ackPacket = packets[1];
+                                if (ackPacket != null)
                                 {
                                     if (retVal == NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
                                     {
-                                        retVal = nGEutil.checkACK(2, packetS1);
+                                        retVal = nGEutil.checkACK(NGEConstants.NGE_PKT_GET_PARAM, ackPacket);
                                         if (retVal != NGE_API_STATUS.NGE_API_STATUS_SUCCESS)
                                         {
                                             throw new OperationFailureException("GetParam - ACK Error.", retVal);
@@ -643,7 +643,6 @@ namespace Zebra.NGE.API
             return retval;
         }
         private int tagCount = 0;
-        int gg = 0;
         /// <summary>
         /// Counts access-result packets for the current tag and is compared against
         /// ExpectedAccessPackets. It is reset by each inventory packet and whenever a success entry
@@ -863,7 +862,6 @@ namespace Zebra.NGE.API
                             index = epcLength + 6;// for epc data
                         }
                         td.SeenTime = DateTime.Now;
-                        td.SeenTime = DateTime.Now;
                         // Type-byte field list, read until index reaches packet_s.length.
                         // Fixed-size fields the API ignores are skipped by their width. Types
                         // 0x82, 0x84, 0x8D, 0x8F, 0x91, 0x92 and any unlisted type consume only
@@ -898,8 +896,8 @@ namespace Zebra.NGE.API
                                         // Two-byte fields are big-endian. C# evaluates the left
                                         // operand first, so the first byte read is the high byte:
                                         // 01, 02 gives 258.
-                                        int no = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
-                                        td.OlioID = System.Convert.ToUInt16(no);
+                                        int olioId = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
+                                        td.OlioID = System.Convert.ToUInt16(olioId);
                                         break;
                                     }
                                 case 0x86:
@@ -910,8 +908,8 @@ namespace Zebra.NGE.API
                                     }
                                 case 0x87:
                                     {
-                                        int ci = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
-                                        td.ChannelIndex = Convert.ToUInt16(ci);
+                                        int channelIndex = (packet_s.payload[index++] * 256) + packet_s.payload[index++];
+                                        td.ChannelIndex = Convert.ToUInt16(channelIndex);
                                         break;
                                     }
                                 case 0x88:
@@ -1041,7 +1039,7 @@ namespace Zebra.NGE.API
                         startInfo.totalTags = nGEutil.readIn32BitValue(packet_s.payload, ref index);
                         startInfo.totalRounds = nGEutil.readIn16BitValue(packet_s.payload, ref index);
                         startInfo.doneState = nGEutil.readIn16BitValue(packet_s.payload, ref index);
-                        UInt16 stopCause = (UInt16)packet_s.payload[15];
+                        UInt16 stopCause = packet_s.payload[15];
 
                         _logger.Info("NGEAPI total tags----------------------------------------:" + startInfo.totalTags);
                         // The stop cause is one bit-flag byte. Only the single-bit values 1
@@ -2266,7 +2264,6 @@ namespace Zebra.NGE.API
                 rTag.xpc = tagData.xpc;
                 rTag.XPCW1 = tagData.XPCW1;
                 rTag.SeenTime = tagData.SeenTime;
-                rTag.tagSeenCount = tagData.tagSeenCount;
                 rTag.uISeenTime = tagData.SeenTime;
                 rTag.m_ControlData = tagData.m_ControlData;
             }
@@ -2465,10 +2462,10 @@ namespace Zebra.NGE.API
         /// becomes ACCESS_TAG_NON_SPECIFIC_ERROR, including the IN_PROCESS and FINAL_SUCCESS_*
         /// values from GetAccessStatus.
         /// </summary>
-        private ACCESS_OPERATION_STATUS ConvertRadioAccessStatusToAPIAccessStatus(RADIO_STATUS rADIO_STATUS)
+        private ACCESS_OPERATION_STATUS ConvertRadioAccessStatusToAPIAccessStatus(RADIO_STATUS radioStatus)
         {
             ACCESS_OPERATION_STATUS status = ACCESS_OPERATION_STATUS.ACCESS_SUCCESS;
-            switch (rADIO_STATUS)
+            switch (radioStatus)
             {
                 case RADIO_STATUS.RADIO_STATUS_SUCCESS:
                     status = ACCESS_OPERATION_STATUS.ACCESS_SUCCESS;
@@ -2573,13 +2570,13 @@ namespace Zebra.NGE.API
         /// </summary>
         public GPIEventData GetgpiEventData()
         {
-            GPIEventData gPIEventData = null;
+            GPIEventData gpiEventData = null;
             if (GPIEventDataQueue != null && GPIEventDataQueue.Count > 0)
             {
-                GPIEventDataQueue.TryDequeue(out gPIEventData);
+                GPIEventDataQueue.TryDequeue(out gpiEventData);
             }
 
-            return gPIEventData;
+            return gpiEventData;
         }
 
         public AntennaEventData GetAntennaEventData()
