@@ -137,12 +137,6 @@ namespace rfid.api
         private readonly object m_AccessRegisteredEvents;
 
         /// <summary>
-        /// True while no monitor thread has been started. StartMonitorPixieEvents clears it, and
-        /// StoptMonitorPixieEvents and Dispose set it again.
-        /// </summary>
-        bool m_bMonitorStopped = true;
-
-        /// <summary>
         /// represents the maximum event limit.
         /// </summary>
         private const int MAX_EVENTS = 50;
@@ -516,16 +510,15 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// m_bMonitorStopped is true only while no monitor thread has been started. Clearing it here keeps
-        /// repeated registrations from starting a second polling thread.
+        /// isMonitorPixieEventsThreadRunning is false only while no monitor thread has been started.
+        /// Setting it here keeps repeated registrations from starting a second polling thread.
         /// </summary>
         private void StartMonitorPixieEvents()
         {
             try
             {
-                if (m_bMonitorStopped)
+                if (!isMonitorPixieEventsThreadRunning)
                 {
-                    m_bMonitorStopped = false;
                     Thread getEventsThread = new Thread(MonitorPixieEvets);
                     m_MonitorPixieEventsThread = getEventsThread;
                     isMonitorPixieEventsThreadRunning = true;
@@ -541,7 +534,7 @@ namespace rfid.api
         }
 
         /// <summary>
-        /// m_bMonitorStopped is reset so the next registration can start a new thread. The 100 ms sleep
+        /// The flag is cleared so the next registration can start a new thread. The 100 ms sleep
         /// gives the running loop time to see the cleared flag, but nothing here waits for the
         /// thread to end; a thread started after this replaces it, and it leaves its loop.
         /// </summary>
@@ -549,8 +542,6 @@ namespace rfid.api
         {
             try
             {
-                m_bMonitorStopped = true;
-
                 isMonitorPixieEventsThreadRunning = false;
 
                 Thread.Sleep(100);

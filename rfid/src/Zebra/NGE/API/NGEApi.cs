@@ -173,7 +173,7 @@ namespace Zebra.NGE.API
                             break;
                         }
                     } while (!IsTimerExpired(startTime));
-                    if (packets != null && packets.Count > 0)
+                    if (packets.Count > 0)
                     {
                         NGE_packet_s responsePacket = packets[0];
                         if (responsePacket.type == (UInt16)OID_T.MSG_OID_GET_PARAM)
